@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class _BulletData {
+    public _BulletLevel[] BulletData { get; set; }
+}

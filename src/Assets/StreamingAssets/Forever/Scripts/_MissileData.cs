@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class _MissileData {
+    public _MissileLevel[] MissileData { get; set; }
+}

@@ -1,0 +1,4 @@
+public class _PlaneData 
+{
+    public _PlanePrice[] PlaneData { get; set; }
+}

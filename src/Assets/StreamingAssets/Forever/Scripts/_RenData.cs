@@ -1,0 +1,3 @@
+public class _RenData {
+    public _RenLevel[] RenData { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class _Txt {
+
+    public string mytxt { get; set; }
+}

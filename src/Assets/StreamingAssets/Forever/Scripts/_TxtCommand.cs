@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class _TxtCommand
+{
+    public _TxtLanguage[] TxtCommand { get; set; }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class _TxtLanguage {
+
+
+    public _Txt[] txtLanguage { get; set; }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GroundColler : MonoBehaviour {
+    void OnTriggerEnter(Collider Tag) {
+        Destroy(Tag.gameObject);
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Enemy_CreatePlane : MonoBehaviour {
+	public GameObject PlaneOBJ;
+
+	public float OldAngle;
+	public float NowAngle;
+	public float GoAngle;
+	public float Use_Angle;		/// 转向角的实时变化
+	// ╠═════════╣
+	void Start () {
+		var temp = Resources.Load ("EnemyPlane/Plane_" + GameMainData.Instance.EnemyLevel)as GameObject;
+		if (temp != null) {
+			PlaneOBJ = Instantiate (temp, transform.position, transform.rotation)as GameObject;
+			PlaneOBJ.transform.parent = this.gameObject.transform;
+		} else {
+			PlaneOBJ = Instantiate (Resources.Load ("EnemyPlane/Plane_" + 0), transform.position, transform.rotation) as GameObject;
+			PlaneOBJ.transform.parent = this.gameObject.transform;
+		}
+		this.gameObject.GetComponent<Enemy> ().myPlaneOBJ = PlaneOBJ.GetComponent<Enemy_Register> ().PlaneOBJ;
+	}
+
+	void Update(){
+		NowAngle = this.gameObject.transform.rotation.eulerAngles.y;
+		GoAngle = OldAngle - NowAngle;
+		Use_Angle = Mathf.Lerp (Use_Angle, GoAngle, 0.5f * Time.deltaTime);
+		PlaneOBJ.transform.localRotation = Quaternion.Euler (new Vector3 (0, 0, Use_Angle * 50));
+	}
+
+	void LateUpdate () {
+		OldAngle = this.gameObject.transform.rotation.eulerAngles.y;
+	}
+}
