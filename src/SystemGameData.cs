@@ -118,8 +118,8 @@ public class SystemGameData : MonoBehaviour {
 			new _PlanePrice () {
 				Price = 8000, 
 				Name = "F4U(海盜)", 
-				Blood = 4f,
-				Speed = 4f, 
+				Blood = 4,
+				Speed = 4, 
 				Synopsis = "F4U Corsair"
 			}, 
 			new _PlanePrice () {
@@ -540,6 +540,7 @@ public class SystemGameData : MonoBehaviour {
 				new _Txt () {mytxt = "(光泽)"},
 				new _Txt () {mytxt = "(光澤)"},
 				new _Txt () {mytxt = "(光沢)"},
+				new _Txt () {mytxt = "(Brilho)"},
 				new _Txt () {mytxt = "(блеск)"}
 			}
 		};

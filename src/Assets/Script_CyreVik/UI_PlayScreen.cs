@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Muise_Sound;
 
 public class UI_PlayScreen : MonoBehaviour
 {

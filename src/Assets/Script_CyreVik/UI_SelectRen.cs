@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Muise_Sound;
 
 public class UI_SelectRen : MonoBehaviour 
 {
@@ -47,13 +46,13 @@ public class UI_SelectRen : MonoBehaviour
     {
         SystemSaveMain.mySave.AddBlood = CyreVik_Tools.myPlaneFireData().AddBlood;
         SystemSaveMain.SaveGameDate();
-        FX_Sound.Play(SoundSource.CLICK_OUT);
+        Muise_Sound.FX_Sound.Play(SoundSource.CLICK_OUT);
         SceneManager.LoadScene("MenuMain");
     }
 
     void SetNowData(int MainID)
     {
-        FX_Sound.Play(SoundSource.Click);
+        Muise_Sound.FX_Sound.Play(SoundSource.Click);
         CyreVik_Tools.NumberAdd(myMoney, SystemSaveMain.mySave.myMoney * 1f);
         ShowPIC.sprite = Bick_Pic[SystemSaveMain.mySave.UseRenID];
         var TmpData = CyreVik_Tools.myPlaneFireData();

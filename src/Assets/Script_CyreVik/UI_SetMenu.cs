@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Muise_Sound;
 
 public class UI_SetMenu : MonoBehaviour 
 {
@@ -129,7 +128,7 @@ public class UI_SetMenu : MonoBehaviour
         SystemSaveMain.mySave.myName = NickNameText.text;
         SystemSaveMain.SaveGameDate();
         //輒聲
-        FX_Sound.Play(SoundSource.Click);
+        Muise_Sound.FX_Sound.Play(SoundSource.Click);
         SceneManager.LoadScene("MenuMain");
     }
 
@@ -163,7 +162,7 @@ public class UI_SetMenu : MonoBehaviour
     public void But_Delete()
     {
         int MainLang = SystemSaveMain.mySave.LanguageID;
-        FX_Sound.Play(SoundSource.CLICK_NO);
+        Muise_Sound.FX_Sound.Play(SoundSource.CLICK_NO);
         SystemSaveMain.DeleteGameDate();
         SystemSaveMain.LoadGameDate();
         SystemSaveMain.mySave.myMoney = 0;
@@ -177,7 +176,7 @@ public class UI_SetMenu : MonoBehaviour
     {
         SystemSaveMain.mySave.Sound_Key = !SystemSaveMain.mySave.Sound_Key;
         
-        FX_Sound.Play(SoundSource.Click);
+        Muise_Sound.FX_Sound.Play(SoundSource.Click);
         SoundIMG_Set();
     }
 
@@ -185,15 +184,15 @@ public class UI_SetMenu : MonoBehaviour
     {
         SystemSaveMain.mySave.Music_Key = !SystemSaveMain.mySave.Music_Key;
 
-        FX_Sound.Play(SoundSource.Click);
+        Muise_Sound.FX_Sound.Play(SoundSource.Click);
 
         if (SystemSaveMain.mySave.Music_Key)
         {
-            FX_Sound.MuiseFile.Play();
+            Muise_Sound.FX_Sound.MuiseFile.Play();
         }
         else
         {
-            FX_Sound.MuiseFile.Stop();
+            Muise_Sound.FX_Sound.MuiseFile.Stop();
         }
         MusicIMG_Set();
     }
@@ -207,7 +206,7 @@ public class UI_SetMenu : MonoBehaviour
             Handheld.Vibrate();
         }
 
-        FX_Sound.Play(SoundSource.Click);
+        Muise_Sound.FX_Sound.Play(SoundSource.Click);
         ShakeIMG_Set();
     }
 

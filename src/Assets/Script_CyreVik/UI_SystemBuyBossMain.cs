@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Muise_Sound;
 
 public class UI_SystemBuyBossMain : MonoBehaviour 
 {
@@ -36,7 +35,7 @@ public class UI_SystemBuyBossMain : MonoBehaviour
     #region Buy code
     public void Back()
     {
-        FX_Sound.Play(SoundSource.CLICK_OUT);
+        Muise_Sound.FX_Sound.Play(SoundSource.CLICK_OUT);
         SceneManager.LoadScene("MenuMain");
     }
     #endregion

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Muise_Sound;
 
 public class UI_SystemBuyMain : MonoBehaviour 
 {
@@ -60,13 +59,13 @@ public class UI_SystemBuyMain : MonoBehaviour
     #region Buy code
     public void Back()
     {
-        FX_Sound.Play(SoundSource.CLICK_OUT);
+        Muise_Sound.FX_Sound.Play(SoundSource.CLICK_OUT);
         SceneManager.LoadScene("MenuMain");
     }
 
     public void ShowMainMenoy()
     {
-        FX_Sound.Play(SoundSource.Click);
+        Muise_Sound.FX_Sound.Play(SoundSource.Click);
         CyreVik_Tools.NumberAdd(myMoney, SystemSaveMain.mySave.myMoney * 1f);
     }
 

@@ -360,7 +360,7 @@ public class CyreVik_Tools : MonoBehaviour
         else if ((vector3Int3.x + vector3Int3.y + vector3Int3.z) / 3 >= 10)
         {
             _PlaneFireData.V3_Bullet_ID = new Vector3Int(1, 1, 1);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(vector3Int3.y - 3, vector3Int3.y - 3, vector3Int3.z - 3);
+            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(vector3Int3.x - 3, vector3Int3.y - 3, vector3Int3.z - 3);
             _PlaneFireData.Txt_Power_B += "-滅-";
         }
         else

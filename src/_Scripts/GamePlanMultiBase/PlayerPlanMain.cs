@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System.Linq;
-using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using JsonFx.Json; //引用JsonFx.Json
 
