@@ -111,7 +111,7 @@ public static partial class Scenes
         if (t == typeof(AudioClip)) return new AudioClip { name = name };
         if (!typeof(Component).IsAssignableFrom(t) || t == typeof(Collider)) return null;
         if (t.Assembly != typeof(GameObject).Assembly)
-            return Host.Objects.Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
+            return prefab ? null : Host.Objects.Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
         var child = Obj(name, owner.transform);
         if (t == typeof(Button)) child.AddComponent<Image>();
         return child.AddComponent(t);

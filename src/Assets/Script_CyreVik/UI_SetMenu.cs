@@ -172,6 +172,11 @@ public class UI_SetMenu : MonoBehaviour
         Invoke("Load_Index", 1);
     }
 
+    void Load_Index()
+    {
+        SceneManager.LoadScene("Index");
+    }
+
     public void But_Sound()
     {
         SystemSaveMain.mySave.Sound_Key = !SystemSaveMain.mySave.Sound_Key;
