@@ -24,7 +24,7 @@ public static partial class Scenes
         {
             Clip("Attack" + id);
             for (int k = 0; k < 3; k++) Clip("Attack_T" + id + "_" + k);
-            Missile(id);
+            MissilePrefab(id);
             Prefab("MissileShowDot/Missile" + id, g =>
             {
                 var dot = g.AddComponent<Dot_G>();

@@ -52,7 +52,9 @@ public static partial class Scenes
         var g = new GameObject(type);
         g.transform.position = at;
         Dress(g, t);
-        Fill(g.AddComponent(t));
+        var c = g.AddComponent(t);
+        Fill(c);
+        if (c is SU_Rescue rescue) rescue.BigOrSmall = true;
     }
 
     static GameObject Obj(string name, Transform parent = null)
@@ -76,7 +78,13 @@ public static partial class Scenes
     {
         if (t == typeof(UI_ButtonFlash) || t == typeof(UI_ImageFlash)) { g.AddComponent<Image>(); if (t == typeof(UI_ButtonFlash)) g.AddComponent<Button>(); }
         if (t == typeof(SetTxtLanguage) || t == typeof(UI_TextTimeGoZero)) g.AddComponent<Text>();
-        if (t == typeof(SU_Rescue)) g.AddComponent<BoxCollider>().size = new Vector3(2, 1, 2);
+        if (t != typeof(SU_Rescue)) return;
+        // The rescue: a small zone to fly into and, around it, a big zone not to leave (its script only hears triggers).
+        g.AddComponent<BoxCollider>();
+        var big = Obj("SU_Rescue.Big", g.transform);
+        big.transform.localPosition = Vector3.zero;
+        big.AddComponent<BoxCollider>().size = new Vector3(3, 1, 3);
+        big.AddComponent<SU_Rescue>().enabled = false;
     }
 
     /// <summary>A component's empty reference fields, filled as a scene fills them.</summary>
