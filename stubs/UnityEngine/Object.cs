@@ -145,7 +145,6 @@ namespace UnityEngine
             value?.children.Add(this);
         }
         public Transform root => parentT == null ? this : parentT.root;
-        public int childCount => children.Count;
 
         Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
         public Vector3 position
