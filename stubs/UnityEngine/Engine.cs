@@ -143,9 +143,12 @@ namespace UnityEngine
             foreach (var p in now.Where(p => !touching.Contains(p)))
             {
                 touching.Add(p);
-                Send(p, "OnTriggerEnter");
+                if (Live(p.Item1) && Live(p.Item2)) Send(p, "OnTriggerEnter");
             }
         }
+
+        // A collider that an earlier message of this step turned off hears no more.
+        static bool Live(Collider c) => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy;
 
         static void Send((Collider a, Collider b) p, string message)
         {
