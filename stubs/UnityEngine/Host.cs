@@ -90,9 +90,9 @@ namespace UnityEngine
             fixedTime += Time.deltaTime;
             while (fixedTime >= 0.02f) { fixedTime -= 0.02f; foreach (var b in Live()) if (b.started) Call(b, "FixedUpdate"); }
             Physics.Step(touching);
-            foreach (var b in Live()) if (b.started) Call(b, "Update");
+            foreach (var b in Live()) if (b.started && !Doomed(b)) Call(b, "Update");
             RunInvokes();
-            foreach (var b in Live()) if (b.started) Call(b, "LateUpdate");
+            foreach (var b in Live()) if (b.started && !Doomed(b)) Call(b, "LateUpdate");
             foreach (var d in delayed.Where(d => d.at <= Time.time).ToArray()) { delayed.Remove(d); Destroy(d.o, 0); }
             Sweep();
             if (pendingScene != null) DoLoad();
@@ -106,8 +106,17 @@ namespace UnityEngine
             foreach (var g in objects.ToArray())
                 if (!g.destroyed && g.activeInHierarchy)
                     foreach (var c in g.components.ToArray())
-                        if (c is MonoBehaviour b && !b.destroyed && b.enabled && b.awoken) list.Add(b);
+                        if (c is MonoBehaviour b && !b.destroyed && b.enabled && b.awoken && !Doomed(b)) list.Add(b);
             return list;
+        }
+
+        // Destroyed in this frame: its scripts get no more frame messages.
+        static bool Doomed(Component c)
+        {
+            if (doomed.Count == 0) return false;
+            if (doomed.Contains(c)) return true;
+            for (var t = c.transform; t != null; t = t.parent) if (doomed.Contains(t.gameObject)) return true;
+            return false;
         }
 
         static void RunInvokes()
