@@ -48,12 +48,8 @@ public static partial class Scenes
     /// <summary>The Player's add command: a new object with that component, fields filled as in the scenes.</summary>
     public static void Add(string type, Vector3 at)
     {
-        Type t = typeof(GameMainData).Assembly.GetType(type);
-        var g = new GameObject(type);
-        g.transform.position = at;
-        Dress(g, t);
-        var c = g.AddComponent(t);
-        Fill(c);
+        var c = Make(typeof(GameMainData).Assembly.GetType(type), type);
+        c.transform.position = at;
         if (c is SU_Rescue rescue) rescue.BigOrSmall = true;
     }
 
@@ -64,11 +60,13 @@ public static partial class Scenes
         return g;
     }
 
-    static T Make<T>(string name = null) where T : Component
+    static T Make<T>(string name = null) where T : Component => (T)Make(typeof(T), name ?? typeof(T).Name);
+
+    static Component Make(Type t, string name)
     {
-        var g = Obj(name ?? typeof(T).Name);
-        Dress(g, typeof(T));
-        var c = g.AddComponent<T>();
+        var g = Obj(name);
+        Dress(g, t);
+        var c = g.AddComponent(t);
         Fill(c);
         return c;
     }
@@ -82,7 +80,6 @@ public static partial class Scenes
         // The rescue: a small zone to fly into and, around it, a big zone not to leave (its script only hears triggers).
         g.AddComponent<BoxCollider>();
         var big = Obj("SU_Rescue.Big", g.transform);
-        big.transform.localPosition = Vector3.zero;
         big.AddComponent<BoxCollider>().size = new Vector3(3, 1, 3);
         big.AddComponent<SU_Rescue>().enabled = false;
     }
