@@ -132,6 +132,16 @@ public class MenuTests
         SystemSaveMain.mySave.myPlane[2].PlanBlood = 1;
         play.Run("wait 0.1");
         Assert.Equal(3f, SystemSaveMain.mySave.myPlane[2].PlanBlood);
+
+        // The plane in use regains 2 s * 0.5 / 2 planes = 0.5: banked once over a trip to another screen and back, then carried into the battle.
+        SystemSaveMain.mySave.myPlane[1].PlanBlood = 1;
+        SystemSaveMain.mySave.AddBlood = 0.5f;
+        SystemSaveMain.mySave.myTime = System.DateTime.UtcNow.AddSeconds(-2);
+        play.Run("wait 0.1", "click UI_MenuMain.But_Up", "wait 1.1", "load MenuMain", "wait 0.1", "click UI_MenuMain.But_Up");
+        Assert.Equal(1.5f, SystemSaveMain.mySave.myPlane[1].PlanBlood);
+        SystemSaveMain.mySave.myTime = System.DateTime.UtcNow.AddSeconds(-2);
+        Assert.Contains("scene: PlayScreen", play.Run("load MenuMain", "click UI_MenuMain.But_Start", "wait 1.1"));
+        Assert.Equal(2f, SystemSaveMain.mySave.myPlane[1].PlanBlood);
     }
 
     [Fact]

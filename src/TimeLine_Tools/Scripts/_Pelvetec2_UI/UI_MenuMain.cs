@@ -53,7 +53,6 @@ public class UI_MenuMain : MonoBehaviour
 
     public void But_Start()
     {
-        SystemSaveMain.mySave.myTime = System.DateTime.UtcNow;
         for (int i = 0; i < SystemSaveMain.mySave.myPlane.Length; i++)
         {
             if (SystemSaveMain.mySave.myPlane[i].Use_Key)
@@ -74,6 +73,7 @@ public class UI_MenuMain : MonoBehaviour
                 }
             }
         }
+        SystemSaveMain.mySave.myTime = System.DateTime.UtcNow;
         SystemSaveMain.SaveGameDate();
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
         Invoke("Load_PlayScreen", 1f);
@@ -552,6 +552,7 @@ public class UI_MenuMain : MonoBehaviour
                 }
             }
         }
+        SystemSaveMain.mySave.myTime = System.DateTime.UtcNow;
         
         SystemSaveMain.SaveGameDate();
     }
