@@ -39,6 +39,7 @@ public static partial class Scenes
 
         var ui = Make<UI_PlayScreen>();
         ui.Boss_Back.SetActive(false);
+        foreach (var t in new[] { ui.Boss_ShowTile, ui.Boss_Name, ui.Boss_Level, ui.Boss_Time }) t.transform.parent = ui.Boss_Back.transform;
         ui.txt_NewMaxShow.gameObject.AddComponent<SetTxtLanguage>().ID = 10;
         ui.txt_NewMaxShow.gameObject.SetActive(false);
         Make<GameGoldShow>();

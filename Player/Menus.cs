@@ -58,6 +58,8 @@ public static partial class Scenes
         Make<UI_News>();
         Make<UI_ButtonFlash>().ShowID = 0;
         Make<UI_InvokeButtonShow>().Flang = 1;
+        var menu = Make<UI_SetMenu>();
+        menu.OffsetLime.onValueChanged = v => menu.But_Offset();
     }
 
     static void Seting()
@@ -75,6 +77,7 @@ public static partial class Scenes
         var look = Make<UI_Mouse_RotLook>();
         look.Up = 45;
         look.BackTime = 1;
+        Make<ShowPlanePosToCamera>().Rot_Y = look.RotYObj.transform;
         var zoom = Make<UI_CameraScale>();
         zoom.f_far_Z = -3;
         zoom.f_far_Y = 2;
@@ -103,7 +106,7 @@ public static partial class Scenes
     static void Buy()
     {
         Make<UI_SystemBuyMain>();
-        for (int i = 1; i <= SystemGameData.myPlaneData.PlaneData.Length; i++) Make<UI_BuyPlanCard>("UI_BuyPlanCard" + i).PlaneID = i;
+        for (int i = 1; i <= SystemGameData.myPlaneData.PlaneData.Length - SystemGameData.myBossData.PlaneData.Length; i++) Make<UI_BuyPlanCard>("UI_BuyPlanCard" + i).PlaneID = i;
     }
 
     static void BuyBoss()

@@ -153,6 +153,7 @@ public class BattleTests
     {
         var play = Battle();
         Data.Now_Money = 990;
+        Assert.Null(play.Shown("UI_PlayScreen.Boss_Time"));
         Spawn("GoldCoin/GoldCoin_10", 0, 0.3f);
         play.Run("wait 1");
         var ui = Data.ScreenUI;
@@ -160,6 +161,7 @@ public class BattleTests
         Assert.Equal("4 seconds later,\\n enter the battle.", play.Shown("UI_PlayScreen.Boss_Time"));
         play.Run("wait 4.1");
         Assert.False(ui.Boss_Back.activeSelf);
+        Assert.Null(play.Shown("UI_PlayScreen.Boss_Name"));
         var boss = Data.BossGroup.Single();
         int id = boss.BossID;
         foreach (var group in new[] { boss.myElement3, boss.myElement2, boss.myElement1 })

@@ -24,7 +24,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void NewsFlashesTheFirstStepAndGoNextMovesTheStartFlagOn()
+    public void NewsFlashesTheFirstStepGoNextMovesTheStartFlagOnAndTheNameLeadsToTheFirstBattle()
     {
         var play = new Play();
         play.Run("wait 0.1");
@@ -38,6 +38,25 @@ public class MenuTests
         Assert.Contains("\"StartFlage\":1", File.ReadAllText(Path.Combine(play.Data, "BFP_Save.dat")));
         play.Run("click UI_ButtonFlash.GoNext");
         Assert.Equal(1, SystemSaveMain.mySave.StartFlage);
+
+        // A new player types a name and starts: the first battle, in seat 1's plane, shows no level texts.
+        play = new Play();
+        TextWriter stderr = System.Console.Error, errors = new StringWriter();
+        System.Console.SetError(errors);
+        play.Run("wait 0.1", "set UI_SetMenu.NickNameText Maverick", "click UI_SetMenu.But_GoStart", "wait 0.1");
+        Assert.Equal("scene: PlayScreen", play.Lines.Last(l => l.StartsWith("scene:")));
+        Assert.Equal("Plane_" + SystemSaveMain.mySave.myPlane[1].ModleID + "(Clone)", GameMainData.Instance.AllPlan[0].PlaneOBJ.name);
+        Assert.Equal((string.Empty, string.Empty), (play.Shown("UI_PlayScreen.Txt_Level"), play.Shown("UI_PlayScreen.Txt_Kill")));
+        // Started by a touch, the plane dies; the game goes back by Index to the hangar, whose screens then open.
+        play.Run("touch 360 640");
+        GameMainData.Instance.AllPlan[0].PlanBlood = 0.5f;
+        Object.Instantiate(Resources.Load("EnemyBullet/BulletX1"), GameMainData.Instance.AllPlan[0].transform.position, Quaternion.identity);
+        var lines = play.Run("wait 12.5", "click UI_MenuMain.But_Select", "wait 1.1", "load MenuMain", "click UI_MenuMain.But_Up", "wait 1.1");
+        Assert.Equal(new[] { "scene: Index", "scene: MenuMain", "scene: UpRen", "scene: MenuMain", "scene: UpPlan" }, lines.Where(l => l.StartsWith("scene:")));
+        SystemSaveMain.LoadGameDate();
+        Assert.Equal((1, "Maverick"), (SystemSaveMain.mySave.StartFlage, SystemSaveMain.mySave.myName));
+        System.Console.SetError(stderr);
+        Assert.Empty(errors.ToString());
     }
 
     [Fact]
@@ -214,6 +233,9 @@ public class MenuTests
         var play = new Play();
         SystemSaveMain.mySave.myMoney = 3000;
         play.Run("load Buy");
+        var names = play.Run("show").Where(l => l.StartsWith("UI_BuyPlanCard.Txt_Name: ")).ToList();
+        Assert.Equal(7, names.Count);
+        Assert.DoesNotContain(names, n => n.Contains("Tu-2") || n.Contains("He-177"));
         Assert.Equal(Color.red, Play.Get<UI_BuyPlanCard>(2).Txt_Money.color);
         play.Run("click UI_BuyPlanCard#2.But_buy");
         Assert.Equal(3000, SystemSaveMain.mySave.myMoney);
