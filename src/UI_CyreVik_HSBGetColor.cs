@@ -219,8 +219,8 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
             SetPlaneAllColor();
             Sign_UD.SetActive(SignID > 0);
             KW_Frame.SetActive(SignID_H == 1);
-            Button_K.gameObject.SetActive(SignID_H == 0);
-            Button_W.gameObject.SetActive(SignID_H == 0);
+            Button_K.gameObject.SetActive(SignID_H == 1);
+            Button_W.gameObject.SetActive(SignID_H == 1);
             Click_ButRr();
         }
         else
@@ -291,7 +291,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
 
         SignID = SystemSaveMain.mySave.mySignID;
         SignID_H = Mathf.FloorToInt(Mathf.Abs(SignID) * 0.001f);
-        SignID_L = SignID - Mathf.Abs(SignID_H) * 1000;
+        SignID_L = Mathf.Abs(SignID) - SignID_H * 1000;
         PlaneID = SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].ModleID;
     }
     /// <summary> 加载颜色 </summary>

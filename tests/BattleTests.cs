@@ -101,6 +101,13 @@ public class BattleTests
         play.Run("wait 0.6");
         Assert.True(missile == null);
         Assert.Equal(target.myBloodMax - 1.5f, target.myBlood);
+
+        // One that runs out of life leaves its dud.
+        missile = Spawn("Missile/Missile0", 0, -3).GetComponent<Missile>();
+        (missile.BooNoOBJ, missile.Miss_Life, missile.Miss_Speed_Max, missile.Speed_Add_Time) = (new GameObject("Dud"), 0.2f, 1, 0.1f);
+        play.Run("wait 0.5");
+        Assert.True(missile == null);
+        Assert.Contains(Host.Objects, g => g.name == "Dud(Clone)");
     }
 
     [Fact]
@@ -253,6 +260,15 @@ public class BattleTests
         Assert.Equal(2, Host.Objects.Count(g => g.name.EndsWith("Shell(Clone)")));
         play.Run("wait 4");
         Assert.Equal(3, Host.Objects.Count(g => g.name.EndsWith("Shell(Clone)")));
+
+        // Where there is no wave file, as in a built player, it reads nothing and sends nothing, without errors.
+        System.IO.TextWriter stderr = System.Console.Error, errors = new System.IO.StringWriter();
+        System.Console.SetError(errors);
+        System.IO.Directory.SetCurrentDirectory(play.Data);
+        var lines = play.Run("add SU_EnemyLevel", "add SU_EnemyLevel", "wait 1.1");
+        System.Console.SetError(stderr);
+        Assert.Equal(2, lines.Count(l => l == "log: Readed :null"));
+        Assert.Empty(errors.ToString());
     }
 
     [Fact]

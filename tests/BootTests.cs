@@ -32,7 +32,7 @@ public class BootTests
         SystemSaveMain.SaveGameDate();
         SystemSaveMain.mySave.myName = "short";
         SystemSaveMain.SaveGameDate();
-        Assert.True(new FileInfo(Path.Combine(play.Data, "BFP_Save.dat")).Length > 600);
+        Assert.Equal(JsonFx.Json.JsonWriter.Serialize(SystemSaveMain.mySave), File.ReadAllText(Path.Combine(play.Data, "BFP_Save.dat")));
         SystemSaveMain.LoadGameDate();
         Assert.Equal("short", SystemSaveMain.mySave.myName);
     }

@@ -101,6 +101,10 @@ public class MenuTests
         var plane = SystemSaveMain.mySave.myPlane[1];
         Assert.True(plane.Use_Key && plane.ModleID >= 1 && plane.ModleID <= 5 && plane.MissileNumLvel == 13);
         Assert.Equal(1, SystemSaveMain.mySave.UseSeatID);
+        // A plane already in seat 1 keeps its model and levels.
+        SystemSaveMain.mySave.myPlane[1].ModleID = 7;
+        play.Run("load Seting", "click UI_SetMenu.But_GoStart");
+        Assert.Equal((7, plane.BulletRateLvel), (SystemSaveMain.mySave.myPlane[1].ModleID, SystemSaveMain.mySave.myPlane[1].BulletRateLvel));
     }
 
     [Fact]
@@ -123,6 +127,12 @@ public class MenuTests
         Assert.Equal((0, 1300), (SystemSaveMain.mySave.myAddMoney, SystemSaveMain.mySave.myMoney));
         Assert.False(SystemSaveMain.mySave.myPlane[1].Use_Key);
         Assert.Equal(string.Empty, play.Shown("UI_MenuMain.PlaneName"));
+
+        // Selling the first of two planes moves the second, still regaining blood, into seat 1 with its own blood.
+        SystemSaveMain.mySave.myPlane[1] = new PlaneData { Use_Key = true, ModleID = 3, Money = 1000, PlanBlood = 5, PlanBloodMax = 5, R_Color = new SetColor() };
+        SystemSaveMain.mySave.myPlane[2] = new PlaneData { Use_Key = true, ModleID = 2, PlanBlood = 1, PlanBloodMax = 5, R_Color = new SetColor() };
+        play.Run("load MenuMain", "wait 0.1", "click UI_MenuMain.But_SalePlan");
+        Assert.Equal((2, 1f), (SystemSaveMain.mySave.myPlane[1].ModleID, SystemSaveMain.mySave.myPlane[1].PlanBlood));
     }
 
     [Fact]
@@ -307,6 +317,15 @@ public class MenuTests
 
         play.Run("set UI_CyreVik_HSBGetColor.Slider_H 0.9", "click UI_CyreVik_HSBGetColor.But_ResetScene");
         Assert.Equal(0.5f, Play.Get<UI_CyreVik_HSBGetColor>().R_HSB.x);
+        Assert.True(Play.Get<UI_CyreVik_HSBGetColor>().Button_K.gameObject.activeSelf);
+
+        // A sign turned off (a negative ID) loads as type 2, number 0, which a paint scheme then turns back on.
+        SystemSaveMain.mySave.mySignID = -2000;
+        SystemSaveMain.mySave.myPlane[1].DressID = 0;
+        play.Run("load SetColor");
+        Assert.Equal((2, 0), (Play.Get<UI_CyreVik_HSBGetColor>().SignID_H, Play.Get<UI_CyreVik_HSBGetColor>().SignID_L));
+        play.Run("click UI_CyreVik_HSBGetColor.Click_ButSetDress");
+        Assert.Equal("Nationality", play.Shown("UI_CyreVik_HSBGetColor.Sign_txt"));
     }
 
     [Fact]

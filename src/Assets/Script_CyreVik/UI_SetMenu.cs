@@ -116,7 +116,10 @@ public class UI_SetMenu : MonoBehaviour
         myPlane.MissileSpeedLvel =  UnityEngine.Random.Range(1, 10);    //速度
         myPlane.MissilePowerLvel =  UnityEngine.Random.Range(1, 10);    //威力
         myPlane.MissileAngleLvel =  UnityEngine.Random.Range(1, 10);    //角度
-        SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID] = myPlane;
+        if (!SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].Use_Key)
+        {
+            SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID] = myPlane;
+        }
         #endregion
         System.DateTime d = System.DateTime.UtcNow;
         SystemSaveMain.SaveGameDate();

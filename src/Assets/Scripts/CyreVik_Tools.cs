@@ -49,6 +49,7 @@ public class CyreVik_Tools : MonoBehaviour
                 texture.SetPixel(i, k, ccc);
             }
         }
+        texture.Apply(false);
         Sprite mysp = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         return mysp;
     }

@@ -168,6 +168,7 @@ public class UI_MenuMain : MonoBehaviour
         for (int i = SystemSaveMain.mySave.UseSeatID; i < SystemSaveMain.mySave.myPlane.Length - 1; i++)
         {
             SystemSaveMain.mySave.myPlane[i] = SystemSaveMain.mySave.myPlane[i + 1];
+            PlaneBloodData[i] = PlaneBloodData[i + 1];
         }
         SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.myPlane.Length-1] = new PlaneData()
         {

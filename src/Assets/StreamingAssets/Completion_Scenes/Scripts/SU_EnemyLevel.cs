@@ -48,7 +48,7 @@ public class SU_EnemyLevel : MonoBehaviour
 	void Start () 
     {
         Group = NowGroup = 0;
-        NowLevel = NowLevel.LevelRead();
+        NowLevel = new LevelSeting().LevelRead();
         Debug.Log("Readed :" + JsonWriter.Serialize(NowLevel));
         StartTime = Time.time;
 	}
@@ -56,7 +56,7 @@ public class SU_EnemyLevel : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     {
-        if(Group < NowLevel.Checkpoint[0].GroupNum && Time.time > (StartTime + NowLevel.Checkpoint[0].Group[Group].time))
+        if(NowLevel != null && Group < NowLevel.Checkpoint[0].GroupNum && Time.time > (StartTime + NowLevel.Checkpoint[0].Group[Group].time))
         {
             NowGroup = Group;
             int num = Random.Range(1, 12);

@@ -230,7 +230,7 @@ public class SystemSaveMain : MonoBehaviour
 	public static void SaveGameDate()
 	{
 		string tempData = JsonWriter.Serialize(mySave);
-		using (StreamWriter w = new StreamWriter(File.Open(Application.persistentDataPath + Save_Name, FileMode.OpenOrCreate)))
+		using (StreamWriter w = new StreamWriter(File.Open(Application.persistentDataPath + Save_Name, FileMode.Create)))
 		{
 			w.Write(tempData);
 			w.Close();

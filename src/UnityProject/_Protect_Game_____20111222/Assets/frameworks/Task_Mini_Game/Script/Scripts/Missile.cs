@@ -257,7 +257,7 @@ public class Missile : MonoBehaviour
 					Vector3 eulerAngles = gameObject.transform.rotation.eulerAngles;
 					pos.y = 0;
 					eulerAngles = Vector3.up * eulerAngles.y;
-					Temp = (GameObject)Instantiate(BooYesOBJ, pos, Quaternion.Euler(eulerAngles));
+					Temp = (GameObject)Instantiate(BooNoOBJ, pos, Quaternion.Euler(eulerAngles));
 				}
 				
 				Boo_Kill ZZ = Temp.GetComponent<Boo_Kill>();
