@@ -43,83 +43,77 @@ public class CyreVik_Tools : MonoBehaviour
             for (int k = 0; k < texture.height; k++)
             {
                 Debug.Log("aaaaaaaa");
-                Color32 ccc;
-                float aa = texture.GetPixel(i, k).grayscale;
-                ccc = new Color(aa, aa, aa, texture.GetPixel(i, k).a);
-                texture.SetPixel(i, k, ccc);
+                Color32 grayColor;
+                float gray = texture.GetPixel(i, k).grayscale;
+                grayColor = new Color(gray, gray, gray, texture.GetPixel(i, k).a);
+                texture.SetPixel(i, k, grayColor);
             }
         }
         texture.Apply(false);
-        Sprite mysp = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
-        return mysp;
-    }
-
-
-    public CyreVik_Tools()
-    {
+        return Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
     }
 
     public static string ShowTime(float TimeSecond)
     {
-        string a = string.Empty;
+        string text = string.Empty;
         float time = Mathf.Floor(TimeSecond);
 
         //写进每天的小时数
-        float day = Mathf.Floor(time / 3600);
+        float hour = Mathf.Floor(time / 3600);
         time %= 3600;
 
         //写进每小时的分钟数
-        float hour = Mathf.Floor(time / 60);
+        float minute = Mathf.Floor(time / 60);
         time %= 60;
-        if (day < 48)
+        if (hour < 48)
         {
-            if (day > 0)
-            {
-                a += day + ":";
-            }
             if (hour > 0)
             {
-                if (hour < 10)
+                text += hour + ":";
+            }
+            if (minute > 0)
+            {
+                if (minute < 10)
                 {
-                    a += "0" + hour;
+                    text += "0" + minute;
                 }
                 else
                 {
-                    a += hour;
+                    text += minute;
                 }
-                a += ":";
+                text += ":";
             }
 
             if (time < 10)
             {
-                a += "0" + time + GetLanguageText(16);
+                text += "0" + time + GetLanguageText(16);
             }
             else
             {
-                a += time + GetLanguageText(16);
+                text += time + GetLanguageText(16);
             }
         }
         else
         {
-            a = "--:--:--" + GetLanguageText(16);
+            text = "--:--:--" + GetLanguageText(16);
         }
-        return a;
+        return text;
     }
 
     public static int weishu(float fl)
     {
         fl += 1;
-        int num = 0;
+        int digits = 0;
         for (int i = 0; i < 20; i++)
         {
             if ((int)fl / 10 != 0)
             {
-                num++;
+                digits++;
                 fl /= 10;
             }
         }
-        num += 1;
-        return num;
+        digits += 1;
+        return digits;
     }
 
     public static string NumberSet(float Value)
@@ -157,56 +151,53 @@ public class CyreVik_Tools : MonoBehaviour
 
     public static float FloatDot2(float Value)
     {
-        float result = Mathf.FloorToInt(Value * 100f) * 0.01f;
-        return result;
+        return Mathf.FloorToInt(Value * 100f) * 0.01f;
     }
 
     public static string Float100Dot2(float Value)
     {
-        string result = Mathf.FloorToInt(Value * 10000f) * 0.01f + "%";
-        return result;
+        return Mathf.FloorToInt(Value * 10000f) * 0.01f + "%";
     }
 
     public static string GetLanguageText(int ID)
     {
-        string mytxt = SystemGameData.myLanguage.TxtCommand[ID].txtLanguage[SystemSaveMain.mySave.LanguageID].mytxt;
-        return mytxt;
+        return SystemGameData.myLanguage.TxtCommand[ID].txtLanguage[SystemSaveMain.mySave.LanguageID].mytxt;
     }
 
     public static bool NumberAdd(Text txtOBJ, float GoTo)
     {
         if (txtOBJ != null)
         {
-            SetNumberAdd component = txtOBJ.gameObject.GetComponent<SetNumberAdd>();
-            if (component != null)
+            SetNumberAdd oldNumberAdd = txtOBJ.gameObject.GetComponent<SetNumberAdd>();
+            if (oldNumberAdd != null)
             {
-                Destroy(component);
+                Destroy(oldNumberAdd);
             }
-            float num = int.Parse(txtOBJ.text) * 1f;
-            float num2 = num - GoTo;
-            if (num2 != 0f)
+            float nowValue = int.Parse(txtOBJ.text);
+            float addValue = nowValue - GoTo;
+            if (addValue != 0f)
             {
-                GameObject gameObject = Instantiate(txtOBJ.gameObject);
-                gameObject.transform.parent = txtOBJ.gameObject.transform;
-                gameObject.transform.localPosition = Vector3.zero + Vector3.up * 10f;
-                gameObject.transform.localScale = Vector3.one;
-                Text component2 = gameObject.GetComponent<Text>();
-                gameObject.name = "AddMoeney";
-                if (num2 < 0f)
+                GameObject addOBJ = Instantiate(txtOBJ.gameObject);
+                addOBJ.transform.parent = txtOBJ.gameObject.transform;
+                addOBJ.transform.localPosition = Vector3.zero + Vector3.up * 10f;
+                addOBJ.transform.localScale = Vector3.one;
+                Text addText = addOBJ.GetComponent<Text>();
+                addOBJ.name = "AddMoeney";
+                if (addValue < 0f)
                 {
-                    component2.text = "+" + Mathf.Abs(num2);
-                    component2.color = Color.green;
+                    addText.text = "+" + Mathf.Abs(addValue);
+                    addText.color = Color.green;
                 }
                 else
                 {
-                    component2.text = "-" + Mathf.Abs(num2);
-                    component2.color = Color.red;
+                    addText.text = "-" + Mathf.Abs(addValue);
+                    addText.color = Color.red;
                 }
-                gameObject.AddComponent<UI_AddMoeneyShow>();
+                addOBJ.AddComponent<UI_AddMoeneyShow>();
                 SetNumberAdd setNumberAdd = txtOBJ.gameObject.AddComponent<SetNumberAdd>();
-                setNumberAdd.Value = num;
+                setNumberAdd.Value = nowValue;
                 setNumberAdd.GoTo = GoTo;
-                gameObject.transform.parent = txtOBJ.gameObject.transform.parent;
+                addOBJ.transform.parent = txtOBJ.gameObject.transform.parent;
             }
         }
         return txtOBJ != null;
@@ -224,7 +215,7 @@ public class CyreVik_Tools : MonoBehaviour
         }
         if (myMemony / 100000 >= 1 && MaxSatrs >= 100000)
         {
-            for (int j = 0; j < Mathf.FloorToInt(myMemony / 100000); j++)
+            for (int i = 0; i < Mathf.FloorToInt(myMemony / 100000); i++)
             {
                 InitMoney(100000, Pos);
             }
@@ -232,7 +223,7 @@ public class CyreVik_Tools : MonoBehaviour
         }
         if (myMemony / 10000 >= 1 && MaxSatrs >= 10000)
         {
-            for (int k = 0; k < Mathf.FloorToInt(myMemony / 10000); k++)
+            for (int i = 0; i < Mathf.FloorToInt(myMemony / 10000); i++)
             {
                 InitMoney(10000, Pos);
             }
@@ -240,7 +231,7 @@ public class CyreVik_Tools : MonoBehaviour
         }
         if (myMemony / 1000 >= 1 && MaxSatrs >= 1000)
         {
-            for (int l = 0; l < Mathf.FloorToInt(myMemony / 1000); l++)
+            for (int i = 0; i < Mathf.FloorToInt(myMemony / 1000); i++)
             {
                 InitMoney(1000, Pos);
             }
@@ -248,7 +239,7 @@ public class CyreVik_Tools : MonoBehaviour
         }
         if (myMemony / 100 >= 1 && MaxSatrs >= 100)
         {
-            for (int m = 0; m < Mathf.FloorToInt(myMemony / 100); m++)
+            for (int i = 0; i < Mathf.FloorToInt(myMemony / 100); i++)
             {
                 InitMoney(100, Pos);
             }
@@ -256,7 +247,7 @@ public class CyreVik_Tools : MonoBehaviour
         }
         if (myMemony / 10 >= 1 && MaxSatrs >= 10)
         {
-            for (int n = 0; n < Mathf.FloorToInt(myMemony / 10); n++)
+            for (int i = 0; i < Mathf.FloorToInt(myMemony / 10); i++)
             {
                 InitMoney(10, Pos);
             }
@@ -264,7 +255,7 @@ public class CyreVik_Tools : MonoBehaviour
         }
         if (myMemony >= 1)
         {
-            for (int num = 0; num < myMemony; num++)
+            for (int i = 0; i < myMemony; i++)
             {
                 InitMoney(1, Pos);
             }
@@ -272,34 +263,34 @@ public class CyreVik_Tools : MonoBehaviour
         }
     }
 
-    public static void InitMoney(int i, Vector3 Pos)
+    public static void InitMoney(int Coin, Vector3 Pos)
     {
-        UnityEngine.Object original = Resources.Load("GoldCoin/GoldCoin_" + i);
-        if (original != null)
+        UnityEngine.Object coinOBJ = Resources.Load("GoldCoin/GoldCoin_" + Coin);
+        if (coinOBJ != null)
         {
-            GameObject gameObject = (GameObject)Instantiate(original, Pos, Quaternion.identity);
-            Vector3 vector = Pos + Random.insideUnitSphere * (0.5f + weishu(i) * 0.2f);
-            vector.y = 0f;
-            MiniItween.MoveTo(gameObject, vector, 0.5f, MiniItween.EasingType.EaseOutQuad, true);
+            GameObject coin = (GameObject)Instantiate(coinOBJ, Pos, Quaternion.identity);
+            Vector3 goPos = Pos + Random.insideUnitSphere * (0.5f + weishu(Coin) * 0.2f);
+            goPos.y = 0f;
+            MiniItween.MoveTo(coin, goPos, 0.5f, MiniItween.EasingType.EaseOutQuad, true);
         }
     }
 
     public static int ResourcesNUM(string Res_OBJName, int MaxLong)
     {
-        int num = 0;
+        int count = 0;
         for (int i = 0; i < MaxLong; i++)
         {
-            UnityEngine.Object original = Resources.Load(Res_OBJName + i);
-            if (original != null)
+            UnityEngine.Object res = Resources.Load(Res_OBJName + i);
+            if (res != null)
             {
-                num++;
+                count++;
             }
             else
             {
                 break;
             }
         }
-        return num;
+        return count;
     }
 
     public static _PlaneFireData myPlaneFireData()
@@ -308,231 +299,228 @@ public class CyreVik_Tools : MonoBehaviour
         {
             return null;
         }
-        _PlaneFireData _PlaneFireData = new _PlaneFireData();
-        _PlaneFireData.RenAddSkill = new float[5];
-        _PlaneFireData.RenAddSkill[SystemSaveMain.mySave.UseRenID] = SystemSaveMain.mySave.myRen[SystemSaveMain.mySave.UseRenID].BackNum * 0.01f;
+        _PlaneFireData fireData = new _PlaneFireData();
+        fireData.RenAddSkill = new float[SystemSaveMain.mySave.myRen.Length];
+        fireData.RenAddSkill[SystemSaveMain.mySave.UseRenID] = SystemSaveMain.mySave.myRen[SystemSaveMain.mySave.UseRenID].BackNum * 0.01f;
         PlaneData planeData = SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID];
         int languageID = SystemSaveMain.mySave.LanguageID;
-        _PlaneFireData.Blood = planeData.PlanBlood;
+        fireData.Blood = planeData.PlanBlood;
         float blood = SystemGameData.myPlaneData.PlaneData[planeData.ModleID - 1].Blood;
-        _PlaneFireData.BLoodMaxAdd = SystemGameData.myRenData.RenData[1].Skill * (SystemSaveMain.mySave.myRen[1].Level + _PlaneFireData.RenAddSkill[1]);
-        _PlaneFireData.BLoodMax = (planeData.PlanBloodMax = blood + _PlaneFireData.BLoodMaxAdd);
-        _PlaneFireData.SpeedAdd = SystemGameData.myRenData.RenData[2].Skill * (SystemSaveMain.mySave.myRen[2].Level + _PlaneFireData.RenAddSkill[2]);
+        fireData.BLoodMaxAdd = SystemGameData.myRenData.RenData[1].Skill * (SystemSaveMain.mySave.myRen[1].Level + fireData.RenAddSkill[1]);
+        fireData.BLoodMax = planeData.PlanBloodMax = blood + fireData.BLoodMaxAdd;
+        fireData.SpeedAdd = SystemGameData.myRenData.RenData[2].Skill * (SystemSaveMain.mySave.myRen[2].Level + fireData.RenAddSkill[2]);
         float speed = SystemGameData.myPlaneData.PlaneData[planeData.ModleID - 1].Speed;
-        _PlaneFireData.Speed = speed + _PlaneFireData.SpeedAdd;
-        Vector3Int vector3Int = (_PlaneFireData.BlulletV3Level = new Vector3Int(planeData.BulletRateLvel, planeData.BulletSpeedLvel, planeData.BulletAngleLvel));
-        Vector3Int vector3Int3 = vector3Int;
-        if (vector3Int3.x - vector3Int3.y >= 3f && vector3Int3.x - vector3Int3.z >= 3f)
+        fireData.Speed = speed + fireData.SpeedAdd;
+        Vector3Int bulletLevel = fireData.BlulletV3Level = new Vector3Int(planeData.BulletRateLvel, planeData.BulletSpeedLvel, planeData.BulletAngleLvel);
+        if (bulletLevel.x - bulletLevel.y >= 3f && bulletLevel.x - bulletLevel.z >= 3f)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(1, 0, 0);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(vector3Int3.x - 3, 0, 0);
-            _PlaneFireData.Txt_Power_B += "-散-";
+            fireData.V3_Bullet_ID = new Vector3Int(1, 0, 0);
+            fireData.V3_Bullet_Skill = new Vector3Int(bulletLevel.x - 3, 0, 0);
+            fireData.Txt_Power_B += "-散-";
         }
-        else if (vector3Int3.y - vector3Int3.x >= 3f && vector3Int3.y - vector3Int3.z >= 3f)
+        else if (bulletLevel.y - bulletLevel.x >= 3f && bulletLevel.y - bulletLevel.z >= 3f)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(0, 1, 0);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(0, vector3Int3.y - 3, 0);
-            _PlaneFireData.Txt_Power_B += "-穿-";
+            fireData.V3_Bullet_ID = new Vector3Int(0, 1, 0);
+            fireData.V3_Bullet_Skill = new Vector3Int(0, bulletLevel.y - 3, 0);
+            fireData.Txt_Power_B += "-穿-";
         }
-        else if (vector3Int3.z - vector3Int3.y >= 3f && vector3Int3.z - vector3Int3.x >= 3f)
+        else if (bulletLevel.z - bulletLevel.y >= 3f && bulletLevel.z - bulletLevel.x >= 3f)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(0, 0, 1);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(0, 0, vector3Int3.z - 3);
-            _PlaneFireData.Txt_Power_B += "-彈-";
+            fireData.V3_Bullet_ID = new Vector3Int(0, 0, 1);
+            fireData.V3_Bullet_Skill = new Vector3Int(0, 0, bulletLevel.z - 3);
+            fireData.Txt_Power_B += "-彈-";
         }
-        else if (vector3Int3.x - vector3Int3.z >= 3f && vector3Int3.y - vector3Int3.z >= 3f && Mathf.Abs(vector3Int3.x - vector3Int3.y) <= 3f)
+        else if (bulletLevel.x - bulletLevel.z >= 3f && bulletLevel.y - bulletLevel.z >= 3f && Mathf.Abs(bulletLevel.x - bulletLevel.y) <= 3f)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(1, 1, 0);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(vector3Int3.x - 3, vector3Int3.y - 3, 0);
-            _PlaneFireData.Txt_Power_B += "散-穿";
+            fireData.V3_Bullet_ID = new Vector3Int(1, 1, 0);
+            fireData.V3_Bullet_Skill = new Vector3Int(bulletLevel.x - 3, bulletLevel.y - 3, 0);
+            fireData.Txt_Power_B += "散-穿";
         }
-        else if (vector3Int3.x - vector3Int3.y >= 3f && vector3Int3.z - vector3Int3.y >= 3f && Mathf.Abs(vector3Int3.x - vector3Int3.z) <= 3f)
+        else if (bulletLevel.x - bulletLevel.y >= 3f && bulletLevel.z - bulletLevel.y >= 3f && Mathf.Abs(bulletLevel.x - bulletLevel.z) <= 3f)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(1, 0, 1);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(vector3Int3.x - 3, 0, vector3Int3.z - 3);
-            _PlaneFireData.Txt_Power_B += "散-彈";
+            fireData.V3_Bullet_ID = new Vector3Int(1, 0, 1);
+            fireData.V3_Bullet_Skill = new Vector3Int(bulletLevel.x - 3, 0, bulletLevel.z - 3);
+            fireData.Txt_Power_B += "散-彈";
         }
-        else if (vector3Int3.z - vector3Int3.x >= 3f && vector3Int3.y - vector3Int3.x >= 3f && Mathf.Abs(vector3Int3.z - vector3Int3.y) <= 3f)
+        else if (bulletLevel.z - bulletLevel.x >= 3f && bulletLevel.y - bulletLevel.x >= 3f && Mathf.Abs(bulletLevel.z - bulletLevel.y) <= 3f)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(0, 1, 1);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(0, vector3Int3.y - 3, vector3Int3.z - 3);
-            _PlaneFireData.Txt_Power_B += "穿-彈";
+            fireData.V3_Bullet_ID = new Vector3Int(0, 1, 1);
+            fireData.V3_Bullet_Skill = new Vector3Int(0, bulletLevel.y - 3, bulletLevel.z - 3);
+            fireData.Txt_Power_B += "穿-彈";
         }
-        else if ((vector3Int3.x + vector3Int3.y + vector3Int3.z) / 3 >= 10)
+        else if ((bulletLevel.x + bulletLevel.y + bulletLevel.z) / 3 >= 10)
         {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(1, 1, 1);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(vector3Int3.x - 3, vector3Int3.y - 3, vector3Int3.z - 3);
-            _PlaneFireData.Txt_Power_B += "-滅-";
-        }
-        else
-        {
-            _PlaneFireData.V3_Bullet_ID = new Vector3Int(0, 0, 0);
-            _PlaneFireData.V3_Bullet_Skill = new Vector3Int(0, 0, 0);
-        }
-
-        _PlaneFireData.Bullet_ID = _PlaneFireData.V3_Bullet_ID.x + _PlaneFireData.V3_Bullet_ID.y * 10 + _PlaneFireData.V3_Bullet_ID.z * 100;
-        _PlaneFireData.V3_Bullet_ColorID = ColorIDGet(vector3Int3) + _PlaneFireData.V3_Bullet_ID * 3;
-
-        vector3Int = (_PlaneFireData.MissileV3Level = new Vector3Int(planeData.MissilePowerLvel, planeData.MissileSpeedLvel, planeData.MissileAngleLvel));
-        Vector3Int vector3Int5 = (vector3Int3 = vector3Int);
-        if (vector3Int5.x - vector3Int5.y >= 3f && vector3Int5.x - vector3Int5.z >= 3f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(1, 0, 0);
-            _PlaneFireData.Txt_Power_M += "-爆-";
-        }
-        else if (vector3Int5.y - vector3Int5.x >= 3f && vector3Int5.y - vector3Int5.z >= 3f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(0, 1, 0);
-            _PlaneFireData.Txt_Power_M += "-速-";
-        }
-        else if (vector3Int5.z - vector3Int5.x >= 3f && vector3Int5.z - vector3Int5.y >= 3f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(0, 0, 1);
-            _PlaneFireData.Txt_Power_M += "-跟-";
-        }
-        else if (vector3Int5.x - vector3Int5.z >= 3f && vector3Int5.y - vector3Int5.z >= 3f && Mathf.Abs(vector3Int5.x - vector3Int5.y) <= 3f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(1, 1, 0);
-            _PlaneFireData.Txt_Power_M += "爆-速";
-        }
-        else if (vector3Int5.x - vector3Int5.y >= 3f && vector3Int5.z - vector3Int5.y >= 3f && Mathf.Abs(vector3Int5.x - vector3Int5.z) <= 3f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(1, 0, 1);
-            _PlaneFireData.Txt_Power_M += "爆-跟";
-        }
-        else if (vector3Int5.y - vector3Int5.x >= 3f && vector3Int5.z - vector3Int5.x >= 3f && Mathf.Abs(vector3Int5.y - vector3Int5.z) <= 3f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(0, 1, 1);
-            _PlaneFireData.Txt_Power_M += "速-跟";
-        }
-        else if ((vector3Int5.x + vector3Int5.y + vector3Int5.z) / 3f >= 10f)
-        {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(1, 1, 1);
-            _PlaneFireData.Txt_Power_M += "-滅-";
+            fireData.V3_Bullet_ID = new Vector3Int(1, 1, 1);
+            fireData.V3_Bullet_Skill = new Vector3Int(bulletLevel.x - 3, bulletLevel.y - 3, bulletLevel.z - 3);
+            fireData.Txt_Power_B += "-滅-";
         }
         else
         {
-            _PlaneFireData.V3_Missile_ID = new Vector3Int(0, 0, 0);
+            fireData.V3_Bullet_ID = new Vector3Int(0, 0, 0);
+            fireData.V3_Bullet_Skill = new Vector3Int(0, 0, 0);
         }
 
-        _PlaneFireData.Missile_ID = _PlaneFireData.V3_Missile_ID.x + _PlaneFireData.V3_Missile_ID.y * 10 + _PlaneFireData.V3_Missile_ID.z * 100;
-        _PlaneFireData.V3_Missile_ColorID = ColorIDGet(vector3Int5) + _PlaneFireData.V3_Missile_ID * 3;
+        fireData.Bullet_ID = fireData.V3_Bullet_ID.x + fireData.V3_Bullet_ID.y * 10 + fireData.V3_Bullet_ID.z * 100;
+        fireData.V3_Bullet_ColorID = ColorIDGet(bulletLevel) + fireData.V3_Bullet_ID * 3;
 
-        _PlaneFireData.PowerAdd = SystemGameData.myRenData.RenData[3].Skill * (SystemSaveMain.mySave.myRen[3].Level + _PlaneFireData.RenAddSkill[3]);
-        _PlaneFireData.Txt_PowerAdd = "+" + FloatDot2(_PlaneFireData.PowerAdd);
-        _PlaneFireData.BulletWhit = 0.3f;
-        _PlaneFireData.BulletPower = 1f + _PlaneFireData.PowerAdd;
-        _PlaneFireData.BulletRate = 1f + SystemGameData.myBulletData.BulletData[0].Skill * planeData.BulletRateLvel;
-        _PlaneFireData.BulletSpeed = 2f + SystemGameData.myBulletData.BulletData[1].Skill * planeData.BulletSpeedLvel;
-        _PlaneFireData.BulletAngle = SystemGameData.myBulletData.BulletData[2].Skill * planeData.BulletAngleLvel;
-        _PlaneFireData.BulletNum = 1 + planeData.BulletNumLvel;
-        _PlaneFireData.MissilePower = (planeData.MissilePowerLvel + 1) * SystemGameData.myMissileData.MissileData[0].Skill + _PlaneFireData.PowerAdd;
-        _PlaneFireData.MissileSpeed = planeData.MissileSpeedLvel * SystemGameData.myMissileData.MissileData[1].Skill + 1f;
-        _PlaneFireData.MissileAngle = planeData.MissileAngleLvel * SystemGameData.myMissileData.MissileData[2].Skill;
-        _PlaneFireData.MissileRate = 0.2f;
-        _PlaneFireData.MissileNum = planeData.MissileNumLvel;
-
-        if (_PlaneFireData.Bullet_ID == 111)
+        Vector3Int missileLevel = fireData.MissileV3Level = new Vector3Int(planeData.MissilePowerLvel, planeData.MissileSpeedLvel, planeData.MissileAngleLvel);
+        if (missileLevel.x - missileLevel.y >= 3f && missileLevel.x - missileLevel.z >= 3f)
         {
-            _PlaneFireData.BulletPower += _PlaneFireData.V3_Bullet_Skill.z;
-            _PlaneFireData.V3_Bullet_Skill.z = 0;
-            _PlaneFireData.BulletRate *= 0.1f;
-            _PlaneFireData.BulletPower *= 3f;
+            fireData.V3_Missile_ID = new Vector3Int(1, 0, 0);
+            fireData.Txt_Power_M += "-爆-";
+        }
+        else if (missileLevel.y - missileLevel.x >= 3f && missileLevel.y - missileLevel.z >= 3f)
+        {
+            fireData.V3_Missile_ID = new Vector3Int(0, 1, 0);
+            fireData.Txt_Power_M += "-速-";
+        }
+        else if (missileLevel.z - missileLevel.x >= 3f && missileLevel.z - missileLevel.y >= 3f)
+        {
+            fireData.V3_Missile_ID = new Vector3Int(0, 0, 1);
+            fireData.Txt_Power_M += "-跟-";
+        }
+        else if (missileLevel.x - missileLevel.z >= 3f && missileLevel.y - missileLevel.z >= 3f && Mathf.Abs(missileLevel.x - missileLevel.y) <= 3f)
+        {
+            fireData.V3_Missile_ID = new Vector3Int(1, 1, 0);
+            fireData.Txt_Power_M += "爆-速";
+        }
+        else if (missileLevel.x - missileLevel.y >= 3f && missileLevel.z - missileLevel.y >= 3f && Mathf.Abs(missileLevel.x - missileLevel.z) <= 3f)
+        {
+            fireData.V3_Missile_ID = new Vector3Int(1, 0, 1);
+            fireData.Txt_Power_M += "爆-跟";
+        }
+        else if (missileLevel.y - missileLevel.x >= 3f && missileLevel.z - missileLevel.x >= 3f && Mathf.Abs(missileLevel.y - missileLevel.z) <= 3f)
+        {
+            fireData.V3_Missile_ID = new Vector3Int(0, 1, 1);
+            fireData.Txt_Power_M += "速-跟";
+        }
+        else if ((missileLevel.x + missileLevel.y + missileLevel.z) / 3f >= 10f)
+        {
+            fireData.V3_Missile_ID = new Vector3Int(1, 1, 1);
+            fireData.Txt_Power_M += "-滅-";
+        }
+        else
+        {
+            fireData.V3_Missile_ID = new Vector3Int(0, 0, 0);
         }
 
-        if (_PlaneFireData.Missile_ID == 111)
+        fireData.Missile_ID = fireData.V3_Missile_ID.x + fireData.V3_Missile_ID.y * 10 + fireData.V3_Missile_ID.z * 100;
+        fireData.V3_Missile_ColorID = ColorIDGet(missileLevel) + fireData.V3_Missile_ID * 3;
+
+        fireData.PowerAdd = SystemGameData.myRenData.RenData[3].Skill * (SystemSaveMain.mySave.myRen[3].Level + fireData.RenAddSkill[3]);
+        fireData.Txt_PowerAdd = "+" + FloatDot2(fireData.PowerAdd);
+        fireData.BulletWhit = 0.3f;
+        fireData.BulletPower = 1f + fireData.PowerAdd;
+        fireData.BulletRate = 1f + SystemGameData.myBulletData.BulletData[0].Skill * planeData.BulletRateLvel;
+        fireData.BulletSpeed = 2f + SystemGameData.myBulletData.BulletData[1].Skill * planeData.BulletSpeedLvel;
+        fireData.BulletAngle = SystemGameData.myBulletData.BulletData[2].Skill * planeData.BulletAngleLvel;
+        fireData.BulletNum = 1 + planeData.BulletNumLvel;
+        fireData.MissilePower = (planeData.MissilePowerLvel + 1) * SystemGameData.myMissileData.MissileData[0].Skill + fireData.PowerAdd;
+        fireData.MissileSpeed = planeData.MissileSpeedLvel * SystemGameData.myMissileData.MissileData[1].Skill + 1f;
+        fireData.MissileAngle = planeData.MissileAngleLvel * SystemGameData.myMissileData.MissileData[2].Skill;
+        fireData.MissileRate = 0.2f;
+        fireData.MissileNum = planeData.MissileNumLvel;
+
+        if (fireData.Bullet_ID == 111)
         {
-            _PlaneFireData.MissileRate = 0.05f * _PlaneFireData.MissileNum;
-            _PlaneFireData.MissileNum = 1;
-            _PlaneFireData.MissilePower *= 10f;
-        }
-        else if (_PlaneFireData.Missile_ID == 101)
-        {
-            _PlaneFireData.MissileRate = 0.1f;
-            _PlaneFireData.MissilePower *= 0.5f;
+            fireData.BulletPower += fireData.V3_Bullet_Skill.z;
+            fireData.V3_Bullet_Skill.z = 0;
+            fireData.BulletRate *= 0.1f;
+            fireData.BulletPower *= 3f;
         }
 
-        _PlaneFireData.AddBlood = SystemGameData.myRenData.RenData[0].Skill * (SystemSaveMain.mySave.myRen[0].Level + 1 + _PlaneFireData.RenAddSkill[0]);
-        float num = Mathf.Floor(1f / _PlaneFireData.AddBlood);
-        float num2 = Mathf.Floor(num / 60f);
-        num %= 60f;
+        if (fireData.Missile_ID == 111)
+        {
+            fireData.MissileRate = 0.05f * fireData.MissileNum;
+            fireData.MissileNum = 1;
+            fireData.MissilePower *= 10f;
+        }
+        else if (fireData.Missile_ID == 101)
+        {
+            fireData.MissileRate = 0.1f;
+            fireData.MissilePower *= 0.5f;
+        }
+
+        fireData.AddBlood = SystemGameData.myRenData.RenData[0].Skill * (SystemSaveMain.mySave.myRen[0].Level + 1 + fireData.RenAddSkill[0]);
+        float second = Mathf.Floor(1f / fireData.AddBlood);
+        float minute = Mathf.Floor(second / 60f);
+        second %= 60f;
         string text;
-        if (num < 10f)
+        if (second < 10f)
         {
-            text = num2 + SystemGameData.myLanguage.TxtCommand[17].txtLanguage[languageID].mytxt + ":0" + num + SystemGameData.myLanguage.TxtCommand[16].txtLanguage[languageID].mytxt;
+            text = minute + SystemGameData.myLanguage.TxtCommand[17].txtLanguage[languageID].mytxt + ":0" + second + SystemGameData.myLanguage.TxtCommand[16].txtLanguage[languageID].mytxt;
         }
         else
         {
-            text = num2 + SystemGameData.myLanguage.TxtCommand[17].txtLanguage[languageID].mytxt + ":" + num + SystemGameData.myLanguage.TxtCommand[16].txtLanguage[languageID].mytxt;
+            text = minute + SystemGameData.myLanguage.TxtCommand[17].txtLanguage[languageID].mytxt + ":" + second + SystemGameData.myLanguage.TxtCommand[16].txtLanguage[languageID].mytxt;
         }
-        _PlaneFireData.Txt_BooldAdd = text + "( <color=#00FF00FF>+1</color> )";
-        _PlaneFireData.Txt_BooldMaxAdd = "+" + FloatDot2(_PlaneFireData.BLoodMaxAdd);
-        if (_PlaneFireData.BLoodMaxAdd != 0f)
+        fireData.Txt_BooldAdd = text + "( <color=#00FF00FF>+1</color> )";
+        fireData.Txt_BooldMaxAdd = "+" + FloatDot2(fireData.BLoodMaxAdd);
+        if (fireData.BLoodMaxAdd != 0f)
         {
-            _PlaneFireData.Txt_BooldMax = NumberSet(Mathf.FloorToInt(_PlaneFireData.BLoodMax)) + "( <color=#00FFFFFF>+" + Mathf.FloorToInt(_PlaneFireData.BLoodMaxAdd) + "</color> )";
+            fireData.Txt_BooldMax = NumberSet(Mathf.FloorToInt(fireData.BLoodMax)) + "( <color=#00FFFFFF>+" + Mathf.FloorToInt(fireData.BLoodMaxAdd) + "</color> )";
         }
         else
         {
-            _PlaneFireData.Txt_BooldMax = NumberSet(Mathf.FloorToInt(_PlaneFireData.BLoodMax)) + string.Empty;
+            fireData.Txt_BooldMax = NumberSet(Mathf.FloorToInt(fireData.BLoodMax)) + string.Empty;
         }
-        _PlaneFireData.Txt_Speed = FloatDot2(_PlaneFireData.Speed) + string.Empty;
-        _PlaneFireData.Txt_SpeedAdd = "+" + FloatDot2(_PlaneFireData.SpeedAdd);
-        if (_PlaneFireData.SpeedAdd != 0f)
+        fireData.Txt_Speed = FloatDot2(fireData.Speed) + string.Empty;
+        fireData.Txt_SpeedAdd = "+" + FloatDot2(fireData.SpeedAdd);
+        if (fireData.SpeedAdd != 0f)
         {
-            _PlaneFireData.Txt_Speed = FloatDot2(_PlaneFireData.Speed) + "( <color=#0909FFFF>+" + FloatDot2(_PlaneFireData.SpeedAdd) + "</color> )";
+            fireData.Txt_Speed = FloatDot2(fireData.Speed) + "( <color=#0909FFFF>+" + FloatDot2(fireData.SpeedAdd) + "</color> )";
         }
         else
         {
-            _PlaneFireData.Txt_Speed = FloatDot2(_PlaneFireData.Speed) + string.Empty;
+            fireData.Txt_Speed = FloatDot2(fireData.Speed) + string.Empty;
         }
-        int num3 = (_PlaneFireData.All_B_Power = Mathf.FloorToInt(_PlaneFireData.BulletPower * _PlaneFireData.BulletRate * (planeData.BulletNumLvel + 1) * (_PlaneFireData.V3_Bullet_Skill.x + 1)));
-        int num4 = Mathf.FloorToInt(_PlaneFireData.MissilePower * planeData.MissileNumLvel * _PlaneFireData.MissileRate);
-        _PlaneFireData.All_Power = num3 + num4;
-        if (_PlaneFireData.Missile_ID == 101)
+        int bulletPower = fireData.All_B_Power = Mathf.FloorToInt(fireData.BulletPower * fireData.BulletRate * (planeData.BulletNumLvel + 1) * (fireData.V3_Bullet_Skill.x + 1));
+        int missilePower = Mathf.FloorToInt(fireData.MissilePower * planeData.MissileNumLvel * fireData.MissileRate);
+        fireData.All_Power = bulletPower + missilePower;
+        if (fireData.Missile_ID == 101)
         {
-            num4 += Mathf.FloorToInt(1f * _PlaneFireData.BulletRate * planeData.MissileNumLvel);
+            missilePower += Mathf.FloorToInt(1f * fireData.BulletRate * planeData.MissileNumLvel);
         }
-        int num5 = num3 + num4;
-        if (_PlaneFireData.PowerAdd != 0f)
+        int allPower = bulletPower + missilePower;
+        if (fireData.PowerAdd != 0f)
         {
-            _PlaneFireData.Txt_Power = NumberSet(num5) + "\n ( <color=#FF0000FF>+" + Mathf.FloorToInt(_PlaneFireData.PowerAdd * _PlaneFireData.BulletRate * (planeData.BulletNumLvel + 1) * (_PlaneFireData.V3_Bullet_Skill.x + 1) + _PlaneFireData.PowerAdd * planeData.MissileNumLvel * _PlaneFireData.MissileRate) + "</color> )";
+            fireData.Txt_Power = NumberSet(allPower) + "\n ( <color=#FF0000FF>+" + Mathf.FloorToInt(fireData.PowerAdd * fireData.BulletRate * (planeData.BulletNumLvel + 1) * (fireData.V3_Bullet_Skill.x + 1) + fireData.PowerAdd * planeData.MissileNumLvel * fireData.MissileRate) + "</color> )";
         }
         else
         {
-            _PlaneFireData.Txt_Power = NumberSet(num5);
+            fireData.Txt_Power = NumberSet(allPower);
         }
-        _PlaneFireData.Txt_Power_B = NumberSet(num3);
-        _PlaneFireData.Txt_Power_M = NumberSet(num4);
-        _PlaneFireData.Txt_Possess = NumberSet(planeData.Money * 1f);
-        _PlaneFireData.MoneyAdd = SystemGameData.myRenData.RenData[4].Skill * (SystemSaveMain.mySave.myRen[4].Level + _PlaneFireData.RenAddSkill[4]);
-        if (_PlaneFireData.MoneyAdd != 0f)
+        fireData.Txt_Power_B = NumberSet(bulletPower);
+        fireData.Txt_Power_M = NumberSet(missilePower);
+        fireData.Txt_Possess = NumberSet(planeData.Money);
+        fireData.MoneyAdd = SystemGameData.myRenData.RenData[4].Skill * (SystemSaveMain.mySave.myRen[4].Level + fireData.RenAddSkill[4]);
+        if (fireData.MoneyAdd != 0f)
         {
-            _PlaneFireData.Txt_MoneyAdd = "+" + Float100Dot2(_PlaneFireData.MoneyAdd);
+            fireData.Txt_MoneyAdd = "+" + Float100Dot2(fireData.MoneyAdd);
         }
         else
         {
-            _PlaneFireData.Txt_MoneyAdd = string.Empty;
+            fireData.Txt_MoneyAdd = string.Empty;
         }
-        return _PlaneFireData;
+        return fireData;
     }
 
     public static Vector3Int ColorIDGet(Vector3Int v3Input)
     {
-        int num;
+        int min;
         if (v3Input.x <= v3Input.y)
         {
-            num = v3Input.x;
+            min = v3Input.x;
         }
         else
         {
-            num = v3Input.y;
+            min = v3Input.y;
         }
-        if (num >= v3Input.z)
+        if (min >= v3Input.z)
         {
-            num = v3Input.z;
+            min = v3Input.z;
         }
-        Vector3Int result = v3Input - Vector3Int.one * num;
-        return result;
+        return v3Input - Vector3Int.one * min;
     }
 
     public static void SetPlaneColor(Material[] OBJRender)
@@ -540,10 +528,10 @@ public class CyreVik_Tools : MonoBehaviour
         int dressID = SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].DressID;
         if (dressID != 0)
         {
-            Texture2D value = (Texture2D)Resources.Load("Color_Dress/Dress" + dressID);
+            Texture2D dressTex = (Texture2D)Resources.Load("Color_Dress/Dress" + dressID);
             foreach (Material material in OBJRender)
             {
-                material.SetTexture("_RGBColorTex", value);
+                material.SetTexture("_RGBColorTex", dressTex);
             }
             Texture2D txt_Plane_Skin = (Texture2D)Resources.Load("Color_Sign/Sign0");
             int mySignID = SystemSaveMain.mySave.mySignID;
@@ -557,19 +545,19 @@ public class CyreVik_Tools : MonoBehaviour
                     txt_Plane_Skin = BlackWhitePicSetColor(txt_Plane_Skin, myColor_K, myColor_W);
                 }
             }
-            foreach (Material material2 in OBJRender)
+            foreach (Material material in OBJRender)
             {
-                material2.SetTexture("_MainTex", txt_Plane_Skin);
+                material.SetTexture("_MainTex", txt_Plane_Skin);
             }
             PlaneData planeData = SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID];
-            Color value2 = new Color(planeData.R_Color.R, planeData.R_Color.G, planeData.R_Color.B, planeData.R_Color.A);
-            Color value3 = new Color(planeData.G_Color.R, planeData.G_Color.G, planeData.G_Color.B, planeData.G_Color.A);
-            Color value4 = new Color(planeData.B_Color.R, planeData.B_Color.G, planeData.B_Color.B, planeData.B_Color.A);
-            foreach (Material material3 in OBJRender)
+            Color rColor = new Color(planeData.R_Color.R, planeData.R_Color.G, planeData.R_Color.B, planeData.R_Color.A);
+            Color gColor = new Color(planeData.G_Color.R, planeData.G_Color.G, planeData.G_Color.B, planeData.G_Color.A);
+            Color bColor = new Color(planeData.B_Color.R, planeData.B_Color.G, planeData.B_Color.B, planeData.B_Color.A);
+            foreach (Material material in OBJRender)
             {
-                material3.SetColor("_RColor", value2);
-                material3.SetColor("_GColor", value3);
-                material3.SetColor("_BColor", value4);
+                material.SetColor("_RColor", rColor);
+                material.SetColor("_GColor", gColor);
+                material.SetColor("_BColor", bColor);
             }
         }
     }
