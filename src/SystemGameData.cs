@@ -197,12 +197,10 @@ public class SystemGameData : MonoBehaviour {
 	}
 
 	static void LoadLanguage(){
-		_TxtCommand mm = new _TxtCommand();
-		myLanguage = mm;
+		myLanguage = new _TxtCommand();
 		myLanguage.TxtCommand=new _TxtLanguage[42];
 
-		int id=0;
-		myLanguage.TxtCommand [id] = new _TxtLanguage () {
+		myLanguage.TxtCommand [0] = new _TxtLanguage () {
 			txtLanguage = new _Txt[]{
 				new _Txt () {mytxt = "Are you sure you want to delete all game archives?"},
 				new _Txt () {mytxt = "是否删除所有存档？\n-此步骤不可逆-"},

@@ -132,47 +132,47 @@ public class SystemSaveMain : MonoBehaviour
 		{
 			OnePlay = true;
 			//不存在代表需要創立一個新的紀錄檔案
-			PlanSaveData aaa;
+			PlanSaveData newSave;
 
-			aaa.myID = string.Empty;
-			aaa.myName = "XXXXX";
-            aaa.mySignID = 1000;
-			aaa.myTime = DateTime.UtcNow;
+			newSave.myID = string.Empty;
+			newSave.myName = "XXXXX";
+            newSave.mySignID = 1000;
+			newSave.myTime = DateTime.UtcNow;
 
-			aaa.StartFlage = 0;
-			aaa.BattleTime = 0;
-			aaa.AddBlood = 0.0f;
-			aaa.BulletID = 0;
-			aaa.BulletPower = 0;
-			aaa.MissileID = 0;
-			aaa.MissilePower = 0;
+			newSave.StartFlage = 0;
+			newSave.BattleTime = 0;
+			newSave.AddBlood = 0.0f;
+			newSave.BulletID = 0;
+			newSave.BulletPower = 0;
+			newSave.MissileID = 0;
+			newSave.MissilePower = 0;
 
-            aaa.LanguageID = 0;
+            newSave.LanguageID = 0;
 
-			aaa.K_Color = new SetColor { R = 1f, G = 0.4784f, B = 0.6549f, A = 0f };
-			aaa.K_HSB = new SetColor { R = 0.9361f, G = 1f, B = 0.75f, A = 0f };
-			aaa.W_Color = new SetColor { R = 1, G = 1, B = 1, A = 0 };
-			aaa.W_HSB = new SetColor { R = 0, G = 0, B = 1, A = 0 };
+			newSave.K_Color = new SetColor { R = 1f, G = 0.4784f, B = 0.6549f, A = 0f };
+			newSave.K_HSB = new SetColor { R = 0.9361f, G = 1f, B = 0.75f, A = 0f };
+			newSave.W_Color = new SetColor { R = 1, G = 1, B = 1, A = 0 };
+			newSave.W_HSB = new SetColor { R = 0, G = 0, B = 1, A = 0 };
 
-			aaa.UseRenID = 0;
-			aaa.UseSeatID = 0;
+			newSave.UseRenID = 0;
+			newSave.UseSeatID = 0;
 
-			aaa.MaxMoney = 0;
-			aaa.myMoney = 0;
-			aaa.myAddMoney = 0;
+			newSave.MaxMoney = 0;
+			newSave.myMoney = 0;
+			newSave.myAddMoney = 0;
 
-			aaa.Music_Key = true;
-			aaa.Sound_Key = true;
-			aaa.Advertisement_Key = true;
-            aaa.Shake_Key = true;
-			aaa.Pot_Offset = 0.5f;
+			newSave.Music_Key = true;
+			newSave.Sound_Key = true;
+			newSave.Advertisement_Key = true;
+            newSave.Shake_Key = true;
+			newSave.Pot_Offset = 0.5f;
 
-			aaa.myMSaveManNum = 0;
-			aaa.KillBossID = new int[50];
+			newSave.myMSaveManNum = 0;
+			newSave.KillBossID = new int[50];
 
 			//創立角色儲存值(後續編號未來可以增加)
 			RenData[] Ren = new RenData[5];
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < Ren.Length; i++)
 			{
 				Ren[i].Use_key = false;
 				Ren[i].Level = 0;
@@ -183,10 +183,10 @@ public class SystemSaveMain : MonoBehaviour
 
 				Ren[i].LevelAdd = 0;
 			}
-			aaa.myRen = Ren;
+			newSave.myRen = Ren;
 			//創立飛機紀錄值(後續編號未來可以增加)
 			PlaneData[] Plane = new PlaneData[37];
-			for (int i = 0; i < 37; i++)
+			for (int i = 0; i < Plane.Length; i++)
 			{
 				Plane[i].Use_Key = false;
 				Plane[i].ModleID = 0;
@@ -214,10 +214,10 @@ public class SystemSaveMain : MonoBehaviour
 				Plane[i].MissilePowerLvel = 0;
 				Plane[i].MissileAngleLvel = 0;
 			}
-			aaa.myPlane = Plane;
+			newSave.myPlane = Plane;
 			//序列化JSON
-			mySave = aaa;
-			string tempData = JsonWriter.Serialize(aaa);
+			mySave = newSave;
+			string tempData = JsonWriter.Serialize(newSave);
 			using (StreamWriter w = new StreamWriter(File.Open(Application.persistentDataPath + Save_Name, FileMode.OpenOrCreate)))
 			{
 				w.Write(tempData);

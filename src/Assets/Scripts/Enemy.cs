@@ -18,11 +18,11 @@ public class Enemy : MonoBehaviour
 
     private void Start()
     {
-        myBlood = (myBloodMax = SU_Level.Setting.Blood);
+        myBlood = myBloodMax = SU_Level.Setting.Blood;
         DropCoins = Mathf.FloorToInt(SU_Level.Setting.Coin);
         if (DropCoins > 1)
         {
-            temp_Coin = Mathf.FloorToInt(Random.value * (float)(DropCoins + 1));
+            temp_Coin = Mathf.FloorToInt(Random.value * (DropCoins + 1));
         }
         else
         {
@@ -33,48 +33,48 @@ public class Enemy : MonoBehaviour
 
     private void OnTriggerEnter(Collider Tag)
     {
-        Bullet component = Tag.gameObject.GetComponent<Bullet>();
-        if (component != null && !component.Enemy_Key)
+        Bullet _Bullet = Tag.gameObject.GetComponent<Bullet>();
+        if (_Bullet != null && !_Bullet.Enemy_Key)
         {
             if (FalshShow != null)
             {
                 FalshShow.BloodRatio = myBlood / myBloodMax * 10f;
                 FalshShow.FlashGo();
             }
-            myBlood -= component.Power;
-            if (component.Power >= 1f)
+            myBlood -= _Bullet.Power;
+            if (_Bullet.Power >= 1f)
             {
-                GameMainData.Instance.Create3DText_DownBlood(base.gameObject.transform.position, "-" + Mathf.RoundToInt(component.Power));
+                GameMainData.Instance.Create3DText_DownBlood(gameObject.transform.position, "-" + Mathf.RoundToInt(_Bullet.Power));
             }
-            component.Move();
-            GameMainData.Instance.CreateFX_Boo(base.gameObject, Tag.gameObject, component.myID);
+            _Bullet.Move();
+            GameMainData.Instance.CreateFX_Boo(gameObject, Tag.gameObject, _Bullet.myID);
         }
-        Missile component2 = Tag.gameObject.GetComponent<Missile>();
-        if (component2 != null)
+        Missile _Miss = Tag.gameObject.GetComponent<Missile>();
+        if (_Miss != null)
         {
-            if (component2.Miss_Power > 0f)
+            if (_Miss.Miss_Power > 0f)
             {
                 if (FalshShow != null)
                 {
                     FalshShow.BloodRatio = myBlood / myBloodMax * 10f;
                     FalshShow.FlashGo();
                 }
-                myBlood -= component2.Miss_Power;
-                if (Mathf.RoundToInt(component2.Miss_Power) > 0)
+                myBlood -= _Miss.Miss_Power;
+                if (Mathf.RoundToInt(_Miss.Miss_Power) > 0)
                 {
-                    GameMainData.Instance.Create3DText_MissBoo(base.gameObject.transform.position, "-" + Mathf.RoundToInt(component2.Miss_Power));
+                    GameMainData.Instance.Create3DText_MissBoo(gameObject.transform.position, "-" + Mathf.RoundToInt(_Miss.Miss_Power));
                 }
             }
-            component2.Boo_Key = true;
-            component2.Boo();
+            _Miss.Boo_Key = true;
+            _Miss.Boo();
         }
-        Boo_Kill component3 = Tag.gameObject.GetComponent<Boo_Kill>();
-        if (component3 != null)
+        Boo_Kill _BK = Tag.gameObject.GetComponent<Boo_Kill>();
+        if (_BK != null)
         {
-            myBlood -= component3.Power;
-            if (Mathf.RoundToInt(component3.Power) > 0)
+            myBlood -= _BK.Power;
+            if (Mathf.RoundToInt(_BK.Power) > 0)
             {
-                GameMainData.Instance.Create3DText_MissBoo(base.gameObject.transform.position, "-" + Mathf.RoundToInt(component3.Power));
+                GameMainData.Instance.Create3DText_MissBoo(gameObject.transform.position, "-" + Mathf.RoundToInt(_BK.Power));
             }
             if (FalshShow != null)
             {
@@ -89,10 +89,10 @@ public class Enemy : MonoBehaviour
             {
                 myPlaneOBJ.AddComponent<Plane_Amin_Die_Create>();
             }
-            UnityEngine.Object original = Resources.Load("FX/Boo_Die");
-            if (original != null)
+            UnityEngine.Object Boo = Resources.Load("FX/Boo_Die");
+            if (Boo != null)
             {
-                Object.Instantiate(original, base.transform.position, base.transform.rotation);
+                Instantiate(Boo, transform.position, transform.rotation);
             }
             else
             {
@@ -103,11 +103,11 @@ public class Enemy : MonoBehaviour
             GameMainData.Instance.RenLevelUp();
             if (GameMainData.Instance != null)
             {
-                CyreVik_Tools.Create_GoldStars(temp_Coin, base.gameObject.transform.position, 1);
+                CyreVik_Tools.Create_GoldStars(temp_Coin, gameObject.transform.position, 1);
                 GameMainData.Instance.Sceen_Money += temp_Coin;
             }
-            base.GetComponent<BoxCollider>().enabled = false;
-            Object.Destroy(base.gameObject.transform.root.gameObject);
+            GetComponent<BoxCollider>().enabled = false;
+            Destroy(gameObject.transform.root.gameObject);
         }
     }
 }
