@@ -230,11 +230,11 @@ public class Missile : MonoBehaviour
 				Vector3 eulerAngles = gameObject.transform.rotation.eulerAngles;
 				pos.y = 0;
 				eulerAngles = Vector3.up * eulerAngles.y;
-				GameObject Temp = (GameObject)Instantiate(BooYesOBJ, pos, Quaternion.Euler(eulerAngles));
-				Boo_Kill ZZ = Temp.GetComponent<Boo_Kill>();
-				if (ZZ != null)
+				GameObject BooOBJ = Instantiate(BooYesOBJ, pos, Quaternion.Euler(eulerAngles));
+				Boo_Kill _BK = BooOBJ.GetComponent<Boo_Kill>();
+				if (_BK != null)
 				{
-					ZZ.Power = Boo_Power;
+					_BK.Power = Boo_Power;
 				}
 			}
 			else
@@ -248,22 +248,22 @@ public class Missile : MonoBehaviour
 		{
 			if (BooNoOBJ!=null)
 			{
-				GameObject Temp;
+				GameObject BooOBJ;
 				if (MissileDowShow)
 				{
-					Temp = (GameObject)Instantiate(BooNoOBJ, M_Render.gameObject.transform.position, gameObject.transform.rotation);
+					BooOBJ = Instantiate(BooNoOBJ, M_Render.gameObject.transform.position, gameObject.transform.rotation);
 				}else{
 					Vector3 pos = gameObject.transform.position;
 					Vector3 eulerAngles = gameObject.transform.rotation.eulerAngles;
 					pos.y = 0;
 					eulerAngles = Vector3.up * eulerAngles.y;
-					Temp = (GameObject)Instantiate(BooNoOBJ, pos, Quaternion.Euler(eulerAngles));
+					BooOBJ = Instantiate(BooNoOBJ, pos, Quaternion.Euler(eulerAngles));
 				}
 				
-				Boo_Kill ZZ = Temp.GetComponent<Boo_Kill>();
-				if (ZZ != null)
+				Boo_Kill _BK = BooOBJ.GetComponent<Boo_Kill>();
+				if (_BK != null)
 				{
-					ZZ.Power = Boo_Power;
+					_BK.Power = Boo_Power;
 				}
 			}
 			else

@@ -10,7 +10,7 @@ public class Missile_Down : MonoBehaviour
 	Vector3 Add_Pos;
 	Vector3 Add_Rot;
 	
-	Missile Temp;
+	Missile myMissile;
 	public bool Down_Key;
 	
 	bool Go_key;
@@ -23,17 +23,17 @@ public class Missile_Down : MonoBehaviour
 			Destroy(this);
 			return;
 		}
-		Temp =gameObject.transform.parent.gameObject.GetComponent<Missile>();
-		if (Temp.Show_Key)
+		myMissile =gameObject.transform.parent.gameObject.GetComponent<Missile>();
+		if (myMissile.Show_Key)
 		{
 			Destroy(this);
 		}
 		else
 		{
-			RunTime = Temp.Miss_Life;
+			RunTime = myMissile.Miss_Life;
 			Pos.y = GameMainData.Instance.SceneHight * 0.9f;
 			Add_Pos = Pos / RunTime;
-			Add_Rot = Rot / Temp.Miss_Life;
+			Add_Rot = Rot / myMissile.Miss_Life;
 		}
 		
 		Invoke("Gogogo", GoTime);

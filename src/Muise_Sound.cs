@@ -115,15 +115,15 @@ public class Muise_Sound : MonoBehaviour
         {
             if (Alone)
             {
-                bool TureFlase = false;
+                bool Playing_Key = false;
                 for (int i = 0; i < list_Sound.Count; i++)
                 {
                     if (list_Sound[i].clip == SoundFile)
                     {
-                        TureFlase = true;
+                        Playing_Key = true;
                     }
                 }
-                if (SoundFile != null && TureFlase==false)
+                if (SoundFile != null && Playing_Key==false)
                 {
                     Sound_GO(SoundFile);
                 }
@@ -149,15 +149,15 @@ public class Muise_Sound : MonoBehaviour
                 {
                     if (list_Sound.Count < 20)
                     {
-                        bool TureFlase = false;
+                        bool Playing_Key = false;
                         for (int i = 0; i < list_Sound.Count; i++)
                         {
                             if (list_Sound[i].clip == SoundFile)
                             {
-                                TureFlase = true;
+                                Playing_Key = true;
                             }
                         }
-                        if (TureFlase == false)
+                        if (Playing_Key == false)
                         {
                             Sound_GO(SoundFile);
                         }

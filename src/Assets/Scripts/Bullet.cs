@@ -75,7 +75,7 @@ public class Bullet : MonoBehaviour
             for (int i = 0; i < num; i++)
             {
                 float angle = (i - (num - 1) * 0.5f) * ShrapnelAngle;
-                GameObject myG = (GameObject)Instantiate(gameObject, transform.position, transform.rotation * Quaternion.Euler(new Vector3(0, angle, 0)));
+                GameObject myG = Instantiate(gameObject, transform.position, transform.rotation * Quaternion.Euler(new Vector3(0, angle, 0)));
                 Bullet OBJ = myG.GetComponent<Bullet>();
                 OBJ.Life_1Shrapnel = 0;
                 OBJ.Life_2Penetrate = 0;

@@ -29,27 +29,27 @@ public class Enemy_BossSysetm : MonoBehaviour {
 			}
 			AllBlood*= ( GameMainData.Instance.enemyMain.BossLevel+1);
 			AllCoin = Mathf.FloorToInt (AllBlood * 0.5f);
-			int AllXueliang=myElement1.Length+ myElement2.Length+myElement3.Length;
+			int AllElementNum=myElement1.Length+ myElement2.Length+myElement3.Length;
 			foreach (Enemy_BossSysetm_Element temp in myElement1) {
 				temp.myMain = this;
 				temp.Flang = 0;
-				temp.NowBlood = AllBlood/ AllXueliang;
-				temp.temp_Coin = AllCoin/ AllXueliang;
+				temp.NowBlood = AllBlood/ AllElementNum;
+				temp.temp_Coin = AllCoin/ AllElementNum;
 				SetBoss_EFire_Key (temp);
 			}
 			foreach (Enemy_BossSysetm_Element temp in myElement2) {
 				temp.myMain = this;
 				temp.Flang = 0;
-				temp.NowBlood = AllBlood/ AllXueliang;
-				temp.temp_Coin = Mathf.FloorToInt(AllCoin/ AllXueliang);
+				temp.NowBlood = AllBlood/ AllElementNum;
+				temp.temp_Coin = Mathf.FloorToInt(AllCoin/ AllElementNum);
 				SetBoss_EFire_Key (temp);
 			}
 
 			foreach (Enemy_BossSysetm_Element temp in myElement3) {
 				temp.myMain = this;
 				temp.Flang = 0;
-				temp.NowBlood = AllBlood/ AllXueliang;
-				temp.temp_Coin = Mathf.FloorToInt(AllCoin/ AllXueliang);
+				temp.NowBlood = AllBlood/ AllElementNum;
+				temp.temp_Coin = Mathf.FloorToInt(AllCoin/ AllElementNum);
 				SetBoss_EFire_Key (temp);
 			}
 		}else {

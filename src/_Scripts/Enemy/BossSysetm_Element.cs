@@ -101,10 +101,10 @@ public class Enemy_BossSysetm_Element : MonoBehaviour {
 			for (int i = 0; i < FireOBJ.Length; i++) {
 				Destroy (FireOBJ [i]);
 			}
-			var _Amout = Resources.Load ("FX/Somke_Down") as GameObject;
-			if (_Amout != null) {
-				var _Tan = Instantiate (_Amout,FireDot.transform);
-				_Tan.transform.parent = FireDot.transform;
+			var _Smoke = Resources.Load ("FX/Somke_Down") as GameObject;
+			if (_Smoke != null) {
+				var _SmokeOBJ = Instantiate (_Smoke,FireDot.transform);
+				_SmokeOBJ.transform.parent = FireDot.transform;
 			}
 			myMain.Go_Next ();
 		}

@@ -14,10 +14,10 @@ public class Enemy_Boss_Sell : MonoBehaviour {
 
 	private void GoCreate(int ID){
 		//就是BossID
-		var _boss1 = Resources.Load("Enemy/Boss_"+ID) as GameObject;
+		var _boss = Resources.Load("Enemy/Boss_"+ID) as GameObject;
 
-		if (_boss1!=null) {
-			GameObject _boss = Instantiate (_boss1,Vector3.forward*6+Vector3.left*Random.Range(-5,5),transform.rotation);
+		if (_boss!=null) {
+			Instantiate (_boss,Vector3.forward*6+Vector3.left*Random.Range(-5,5),transform.rotation);
 		}
 	}
 }

@@ -9,9 +9,9 @@ public class Enemy_CreatePlane : MonoBehaviour {
 	public float Use_Angle;		/// 转向角的实时变化
 	// ╠═════════╣
 	void Start () {
-		var temp = Resources.Load ("EnemyPlane/Plane_" + GameMainData.Instance.EnemyLevel)as GameObject;
-		if (temp != null) {
-			PlaneOBJ = Instantiate (temp, transform.position, transform.rotation)as GameObject;
+		var _Plane = Resources.Load ("EnemyPlane/Plane_" + GameMainData.Instance.EnemyLevel)as GameObject;
+		if (_Plane != null) {
+			PlaneOBJ = Instantiate (_Plane, transform.position, transform.rotation);
 			PlaneOBJ.transform.parent = this.gameObject.transform;
 		} else {
 			PlaneOBJ = Instantiate (Resources.Load ("EnemyPlane/Plane_" + 0), transform.position, transform.rotation) as GameObject;

@@ -10,9 +10,9 @@ public class Enemy_GlodPlane_Sell : MonoBehaviour {
 		if (OnStage_Key == false) {
 			return;
 		}
-		int temp = CyreVik_Tools.weishu (GameMainData.Instance.Now_Money);
-		if (temp >weishu) {
-			weishu = temp;
+		int NowWeishu = CyreVik_Tools.weishu (GameMainData.Instance.Now_Money);
+		if (NowWeishu >weishu) {
+			weishu = NowWeishu;
 			Create ();
 		}}
 

@@ -4,7 +4,7 @@ using UnityEngine;
 // 2017年6月17日 放弃复杂的选择，使用level方式控制
 // 2017年6月20日 完事了
 public class Enemy_MachineGun : MonoBehaviour {
-	private Transform Enemy;
+	private Transform PlayerPlane;
 	[Tooltip("子弹ID")]
 	public int BulletID;
 	[Tooltip("频率计时器")]
@@ -20,7 +20,7 @@ public class Enemy_MachineGun : MonoBehaviour {
 
 	void Start () {
 
-		Enemy = GameMainData.Instance.AllPlan [0].gameObject.transform;//总是那个按游戏里本机的数组下标为0
+		PlayerPlane = GameMainData.Instance.AllPlan [0].gameObject.transform;//总是那个按游戏里本机的数组下标为0
 
 		BulletRate = SU_Level.Setting.BulletRate;
 		TrackKey = false;//默认为false
@@ -54,7 +54,7 @@ public class Enemy_MachineGun : MonoBehaviour {
 	// Update is called once per frame
 	public bool fire_key = true;
 	void Update () {
-		if (Enemy != null&&fire_key) {
+		if (PlayerPlane != null&&fire_key) {
 			{
 				if (transform.position.x > GameMainData.Instance.EnemyAttackMinPos.x) {
 					if (transform.position.z > GameMainData.Instance.EnemyAttackMinPos.z) {
@@ -78,7 +78,7 @@ public class Enemy_MachineGun : MonoBehaviour {
 			if (Fire_Key == true) {
 
 				if (TrackKey==true ) {
-					var angle = Quaternion.LookRotation (Enemy.position - transform.position).eulerAngles;
+					var angle = Quaternion.LookRotation (PlayerPlane.position - transform.position).eulerAngles;
 
 
 					transform.rotation = Quaternion.Euler (new Vector3 (0, angle.y, 0));

@@ -17,9 +17,9 @@ public class EnemyGo : MonoBehaviour
 		{
 				if (EnemyNum != 0 && GameMainData.Instance.AllPlan [0] != null && !GameMainData.Instance.GameOver_Key) {
 						if (NextTime < Time.time) {
-								Object AAA = Resources.Load ("Enemy/Enemy" + EnemyID);
-								if (AAA != null) {
-										Object.Instantiate (AAA, transform.position, transform.rotation);
+								Object EnemyOBJ = Resources.Load ("Enemy/Enemy" + EnemyID);
+								if (EnemyOBJ != null) {
+										Object.Instantiate (EnemyOBJ, transform.position, transform.rotation);
 								} else {
 										Debug.Log ("读取" + EnemyID + "失败");
 								}

@@ -125,8 +125,8 @@ public class Enemy_Marauder : MonoBehaviour
 						}
 						if(GoldCoinMemony.Coin==1)
 						{
-							int IRD=Mathf.FloorToInt(Random.value*GameMainData.Instance.GoldCoinGroup.Count);
-							GoldCoinMemony=GameMainData.Instance.GoldCoinGroup[IRD];
+							int RandID=Mathf.FloorToInt(Random.value*GameMainData.Instance.GoldCoinGroup.Count);
+							GoldCoinMemony=GameMainData.Instance.GoldCoinGroup[RandID];
 						}
 						break;
 					}
@@ -236,22 +236,22 @@ public class Enemy_Marauder : MonoBehaviour
 				Muise_Sound.FX_Sound.Play_Alone("GoldCoin_Enemy");
 				}
 		} else {
-			Missile MiseA=Tag.gameObject.GetComponent<Missile>();
+			Missile _Miss=Tag.gameObject.GetComponent<Missile>();
 
-			if(MiseA!=null)
+			if(_Miss!=null)
 			{
-				if(MiseA.Miss_Power>0){
-				myBlood-=MiseA.Miss_Power;
+				if(_Miss.Miss_Power>0){
+				myBlood-=_Miss.Miss_Power;
 					myBloodInt=Mathf.FloorToInt(myBlood);
-					if(Mathf.RoundToInt(MiseA.Miss_Power)>0)
+					if(Mathf.RoundToInt(_Miss.Miss_Power)>0)
 					{
-						GameMainData.Instance.Create3DText_MissBoo(gameObject.transform.position,"-"+Mathf.RoundToInt(MiseA.Miss_Power));
+						GameMainData.Instance.Create3DText_MissBoo(gameObject.transform.position,"-"+Mathf.RoundToInt(_Miss.Miss_Power));
 					}
 				}
-				MiseA.Boo_Key=true;
+				_Miss.Boo_Key=true;
 				Destroy(Tag.gameObject);
-				MiseA.Boo();
-				if(FalshShow!=null&&MiseA.Miss_Power>0)
+				_Miss.Boo();
+				if(FalshShow!=null&&_Miss.Miss_Power>0)
 				{
 			FalshShow.BloodRatio=myBlood/myBloodMax*10;
 					FalshShow.FlashGo();
@@ -259,17 +259,17 @@ public class Enemy_Marauder : MonoBehaviour
 				}
 		}
 
-		Bullet CB = Tag.gameObject.GetComponent<Bullet> ();
-		if (CB != null) {
-			if(!CB.Enemy_Key)
+		Bullet _Bullet = Tag.gameObject.GetComponent<Bullet> ();
+		if (_Bullet != null) {
+			if(!_Bullet.Enemy_Key)
 			{
-			myBlood -= CB.Power;
+			myBlood -= _Bullet.Power;
 				myBloodInt=Mathf.FloorToInt(myBlood);
-				if(CB.Power>=1)
+				if(_Bullet.Power>=1)
 				{
-				GameMainData.Instance.Create3DText_DownBlood(gameObject.transform.position,"-"+Mathf.RoundToInt(CB.Power));
+				GameMainData.Instance.Create3DText_DownBlood(gameObject.transform.position,"-"+Mathf.RoundToInt(_Bullet.Power));
 				}
-			CB.Move ();
+			_Bullet.Move ();
 
 				if(FalshShow!=null)
 				{
@@ -277,17 +277,17 @@ public class Enemy_Marauder : MonoBehaviour
 					FalshShow.FlashGo();
 				}
 
-				GameMainData.Instance.CreateFX_Boo(gameObject,Tag.gameObject,CB.myID);
+				GameMainData.Instance.CreateFX_Boo(gameObject,Tag.gameObject,_Bullet.myID);
 		 	}
 		}
 
-		Boo_Kill BK= Tag.gameObject.GetComponent<Boo_Kill>();
-		if (BK != null) {
-			myBlood-=BK.Power;
+		Boo_Kill _BK= Tag.gameObject.GetComponent<Boo_Kill>();
+		if (_BK != null) {
+			myBlood-=_BK.Power;
 			myBloodInt=Mathf.FloorToInt(myBlood);
-			if(Mathf.RoundToInt(BK.Power)>0)
+			if(Mathf.RoundToInt(_BK.Power)>0)
 			{
-				GameMainData.Instance.Create3DText_MissBoo(gameObject.transform.position,"-"+Mathf.RoundToInt(BK.Power));
+				GameMainData.Instance.Create3DText_MissBoo(gameObject.transform.position,"-"+Mathf.RoundToInt(_BK.Power));
 			}
 			if(FalshShow!=null)
 			{
@@ -315,9 +315,9 @@ public class Enemy_Marauder : MonoBehaviour
 				GameMainData.Instance.Now_Kill++;
 				GameMainData.Instance.RenLevelUp();
 
-			float Rand=1+GetGoldCoin_AddBlood*0.3f;
-			myMemony*=Rand;
-			GameMainData.Instance.Create3DText(gameObject.transform.position,"×"+Rand,new Color(0.7f,0,1,1),0.1f,Show_3DText.Show3DTextMoveType.UpMove,0.1f,4);
+			float Multiple=1+GetGoldCoin_AddBlood*0.3f;
+			myMemony*=Multiple;
+			GameMainData.Instance.Create3DText(gameObject.transform.position,"×"+Multiple,new Color(0.7f,0,1,1),0.1f,Show_3DText.Show3DTextMoveType.UpMove,0.1f,4);
 			CyreVik_Tools.Create_GoldStars(Mathf.FloorToInt(myMemony),gameObject.transform.position,1000000);
 			GameMainData.Instance.Sceen_Money+=Mathf.FloorToInt(myMemony);
 				Destroy(gameObject);

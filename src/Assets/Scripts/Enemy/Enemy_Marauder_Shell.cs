@@ -84,10 +84,10 @@ public class Enemy_Marauder_Shell : MonoBehaviour {
 		Num++;
 		Use_Flag[ID]=1;
 		if (GameMainData.Instance.AllPlan [0] != null) {
-			Object AAA=Resources.Load("Enemy/Marauder"+ID);
-			if(AAA!=null)
+			Object MarauderOBJ=Resources.Load("Enemy/Marauder"+ID);
+			if(MarauderOBJ!=null)
 			{
-				GameObject MyAddOBJ=(GameObject)Instantiate(AAA,CratePos+Vector3.left*Random.Range(-5,5),transform.rotation);
+				GameObject MyAddOBJ=(GameObject)Instantiate(MarauderOBJ,CratePos+Vector3.left*Random.Range(-5,5),transform.rotation);
 				MyAddOBJ.GetComponent<Enemy_Marauder>().myMain=this;
 			}
 			else{

@@ -168,22 +168,22 @@ public class Enemy_MianGun : MonoBehaviour {
 				G_Num--;
 				Invoke("Create",BulletAngleTime);
 
-				Quaternion ddd=Quaternion.Euler (0, Get_Y()+BulletAngleOffset, 0);
+				Quaternion fireRot=Quaternion.Euler (0, Get_Y()+BulletAngleOffset, 0);
 				for(int i=0;i<FireModleObj.Length;i++)
 				{
-					FireModleObj[i].localRotation=ddd;
+					FireModleObj[i].localRotation=fireRot;
 				}
 				NowAngle=Get_Y()-BulletAngle*0.5f*nowFlage;
 			}
 			else
 			{
-				float gText;
+				float fireAngle;
 				if(BulletAngleRand_Key)
 				{
-					gText=Get_Y()+Random.Range(-1f,1f)*BulletAngle*0.5f;
+					fireAngle=Get_Y()+Random.Range(-1f,1f)*BulletAngle*0.5f;
 				}
 				else{
-					gText=NowAngle;
+					fireAngle=NowAngle;
 					NowAngle+=AddAngle*nowFlage;
 				}
 				
@@ -195,18 +195,18 @@ public class Enemy_MianGun : MonoBehaviour {
 					nowFlage=-nowFlage;
 				}
 
-				gText+=BulletAngleOffset;
+				fireAngle+=BulletAngleOffset;
 				
 				if(SuperLookAt_Key)
 				{
-					gText=Get_Y();
+					fireAngle=Get_Y();
 				}
-				Quaternion ddd=Quaternion.Euler (0, gText, 0);
+				Quaternion fireRot=Quaternion.Euler (0, fireAngle, 0);
 				for(int i=0;i<FireModleObj.Length;i++)
 				{
-					FireModleObj[i].localRotation=ddd;
+					FireModleObj[i].localRotation=fireRot;
 				}
-				CreateBullet(gText);
+				CreateBullet(fireAngle);
 				
 				Invoke("Create",NextTime);
 			}

@@ -33,8 +33,8 @@ public class Enemy_Register : MonoBehaviour {
 
 	void UpAdd() {
 		if (!Register_Key && GameMainData.Instance != null) {
-			Vector3 gText=gameObject.transform.position;
-			if(gText.x>GameMainData.Instance.myAttackMinPos.x&&gText.x<GameMainData.Instance.myAttackMaxPos.x&&gText.z>GameMainData.Instance.myAttackMinPos.z&&gText.z<GameMainData.Instance.myAttackMaxPos.z){
+			Vector3 pos=gameObject.transform.position;
+			if(pos.x>GameMainData.Instance.myAttackMinPos.x&&pos.x<GameMainData.Instance.myAttackMaxPos.x&&pos.z>GameMainData.Instance.myAttackMinPos.z&&pos.z<GameMainData.Instance.myAttackMaxPos.z){
 				Add();
 			}
 		}

@@ -22,11 +22,11 @@ public class EnemyMain : MonoBehaviour {
 
 
 
-        int a = CyreVik_Tools.weishu(GameMainData.Instance.Now_Money);
+        int NowWeishu = CyreVik_Tools.weishu(GameMainData.Instance.Now_Money);
 
-        if(a > weishu)
+        if(NowWeishu > weishu)
         {
-            weishu = a;
+            weishu = NowWeishu;
 
             BossUp();
 
