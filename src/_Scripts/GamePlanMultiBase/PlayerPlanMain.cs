@@ -131,10 +131,10 @@ public class PlayerPlanMain : MonoBehaviour
         ShowFlash = GetComponent<Flash>();
 
         int PlaneID = SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].ModleID;
-        UnityEngine.Object GO_Move = Resources.Load("Plane/Plane_"+ PlaneID);
-        if (GO_Move != null)
+        UnityEngine.Object PlanePerfab = Resources.Load("Plane/Plane_"+ PlaneID);
+        if (PlanePerfab != null)
         {
-            PlaneOBJ = (GameObject)Instantiate(GO_Move, transform.position, transform.rotation);
+            PlaneOBJ = (GameObject)Instantiate(PlanePerfab, transform.position, transform.rotation);
 
             PlaneOBJ.transform.parent = this.gameObject.transform;
             if (PlaneOBJ != null)
@@ -144,19 +144,17 @@ public class PlayerPlanMain : MonoBehaviour
             if (PlaneOBJ != null)
             {
                 OBJRender.Clear();
-                SkinnedMeshRenderer[] mys = PlaneOBJ.GetComponentsInChildren<SkinnedMeshRenderer>();
-                foreach (var MY in mys)
+                SkinnedMeshRenderer[] skinRenders = PlaneOBJ.GetComponentsInChildren<SkinnedMeshRenderer>();
+                foreach (var skinRender in skinRenders)
                 {
-                    Material M = MY.materials[0];
-                    OBJRender.Add(M);
+                    OBJRender.Add(skinRender.materials[0]);
                 }
 
 
-                MeshRenderer[] my = PlaneOBJ.GetComponentsInChildren<MeshRenderer>();
-                foreach (var MM in my)
+                MeshRenderer[] meshRenders = PlaneOBJ.GetComponentsInChildren<MeshRenderer>();
+                foreach (var meshRender in meshRenders)
                 {
-                    Material MMM = MM.materials[0];
-                    OBJRender.Add(MMM);
+                    OBJRender.Add(meshRender.materials[0]);
                 }
             }
 
@@ -247,13 +245,13 @@ public class PlayerPlanMain : MonoBehaviour
                     Handheld.Vibrate();
                 }
 
-                float a = 3;
-                a -= SystemSaveMain.mySave.myRen[0].Level * SystemGameData.myRenData.RenData[0].Skill * 3;
-                if (a > 0)
+                float NoHitTime = 3;
+                NoHitTime -= SystemSaveMain.mySave.myRen[0].Level * SystemGameData.myRenData.RenData[0].Skill * 3;
+                if (NoHitTime > 0)
                 {
                     Bullet_Key = false;
-                    Invoke("SetMyColl", a);
-                    ShowFlash.KillFlashGO(a);
+                    Invoke("SetMyColl", NoHitTime);
+                    ShowFlash.KillFlashGO(NoHitTime);
                 }
 
 
@@ -266,10 +264,10 @@ public class PlayerPlanMain : MonoBehaviour
             CyreVik_Tools.NumberAdd(GameMainData.Instance.ScreenUI.UI_NowMeney, 0);
             GameMainData.Instance.ScreenUI.UI_Save_But.gameObject.SetActive(false);
             Ovoer_Key = true;
-            UnityEngine.Object G_GO = Resources.Load("Plane/RenJump");
-            if (G_GO != null)
+            UnityEngine.Object RenJumpPerfab = Resources.Load("Plane/RenJump");
+            if (RenJumpPerfab != null)
             {
-                GameObject ActGO2 = (GameObject)Instantiate(G_GO, transform.position, transform.rotation);
+                Instantiate(RenJumpPerfab, transform.position, transform.rotation);
             }
             PlaneOBJ.AddComponent<Plane_Amin_Die_Create>();
             Destroy(this.gameObject.transform.root.gameObject);
@@ -295,8 +293,8 @@ public class PlayerPlanMain : MonoBehaviour
                 if (BulletPerfab != null)
                 {
                     Muise_Sound.FX_Sound.Play("Attack" + BulletID);
-                    float a = BulletWhit / BulletNum;
-                    int me = 0;
+                    float myXAdd = BulletWhit / BulletNum;
+                    int mySide = 0;
                     float myAngle = 0;
                     float myX = 0;
                     for (int i = 0; i < BulletNum; i++)
@@ -313,15 +311,15 @@ public class PlayerPlanMain : MonoBehaviour
                             {
                                 if (i % 2 == 1)
                                 {
-                                    me = 1;
+                                    mySide = 1;
                                     myAngle += BulletAngle;
-                                    myX += a;
+                                    myX += myXAdd;
                                 }
                                 else
                                 {
-                                    me = -1;
+                                    mySide = -1;
                                 }
-                                GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset + new Vector3(myX * me, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * me / BulletNum, 0)));
+                                GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset + new Vector3(myX * mySide, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * mySide / BulletNum, 0)));
                                 OBJ = myG.GetComponent<Bullet>();
                             }
                         }
@@ -329,7 +327,7 @@ public class PlayerPlanMain : MonoBehaviour
                         {
                             if (i % 2 == 0)
                             {
-                                me = 1;
+                                mySide = 1;
                                 if (i == 0)
                                 {
                                     myAngle += BulletAngle / 2;
@@ -338,13 +336,13 @@ public class PlayerPlanMain : MonoBehaviour
                                 {
                                     myAngle += BulletAngle;
                                 }
-                                myX += a;
+                                myX += myXAdd;
                             }
                             else
                             {
-                                me = -1;
+                                mySide = -1;
                             }
-                            GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset + new Vector3(myX * me, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * me / BulletNum, 0)));
+                            GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset + new Vector3(myX * mySide, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * mySide / BulletNum, 0)));
                             OBJ = myG.GetComponent<Bullet>();
                         }
                         OBJ.Power = BulletPower;
@@ -398,22 +396,22 @@ public class PlayerPlanMain : MonoBehaviour
                     for (int i = 0; i < MissileNum; i++)
                     {
                         Missile_Life_Time = 1 + (myFireData.MissileV3Level.y) * 0.5f;
-                        Vector3 myA;
-                        Vector3 F_V;
-                        float T;
-                        bool K;
+                        Vector3 FireRot;
+                        Vector3 FirePos;
+                        float GoTime;
+                        bool Carry_Key;
                         Vector3 Pos;
                         Vector3 Rot;
                         float DowSpeed;
                         float MissileSpeeds = myFireData.MissileSpeed;
                         if (MissileID == 0)
                         {
-                            F_V = new Vector3(Random.Range(-BulletWhit, BulletWhit) * 0.2f, 0, 0);
+                            FirePos = new Vector3(Random.Range(-BulletWhit, BulletWhit) * 0.2f, 0, 0);
 
-                            myA = Vector3.zero;
+                            FireRot = Vector3.zero;
 
-                            T = Random.Range(0, myFireData.MissileNum * 0.1f + myFireData.MissileV3Level.z) * 0.5f;
-                            K = true;
+                            GoTime = Random.Range(0, myFireData.MissileNum * 0.1f + myFireData.MissileV3Level.z) * 0.5f;
+                            Carry_Key = true;
                             Pos = Vector3.zero;
                             Rot = Vector3.zero;
                             DowSpeed = 3;
@@ -424,7 +422,7 @@ public class PlayerPlanMain : MonoBehaviour
                         }
                         else if (MissileID == 1)
                         {
-                            F_V = Vector3.zero;
+                            FirePos = Vector3.zero;
                             float myAngles = MissileAngle * 20 * 2;
                             if (myAngles >= 360)//这里是全角板
                             {
@@ -442,19 +440,19 @@ public class PlayerPlanMain : MonoBehaviour
                                 else
                                     myAngles = myAngles / MissileNum;
 
-                                myA = new Vector3(0, myAngles * i, 0);
+                                FireRot = new Vector3(0, myAngles * i, 0);
                             }
                             else//这里是半角版
                             {
                                 myAngles = myAngles / MissileNum;
-                                int my = Mathf.FloorToInt(i * 0.5f + 0.5f);
+                                int myPair = Mathf.FloorToInt(i * 0.5f + 0.5f);
                                 if (i % 2 == 0)
                                 {
-                                    myA = new Vector3(0, myAngles * my, 0);
+                                    FireRot = new Vector3(0, myAngles * myPair, 0);
                                 }
                                 else
                                 {
-                                    myA = new Vector3(0, -myAngles * my, 0);
+                                    FireRot = new Vector3(0, -myAngles * myPair, 0);
                                 }
                             }
                             Missile_Life_Time -= (myFireData.MissileV3Level.z) * 0.4f;
@@ -462,8 +460,8 @@ public class PlayerPlanMain : MonoBehaviour
                             {
                                 Missile_Life_Time = 0.5f;
                             }
-                            T = 0;
-                            K = false;
+                            GoTime = 0;
+                            Carry_Key = false;
                             Pos = Vector3.zero;
                             Rot = Vector3.zero;
                             DowSpeed = 3;
@@ -539,49 +537,49 @@ public class PlayerPlanMain : MonoBehaviour
                         }
                         else if (MissileID == 10)
                         {
-                            F_V = Vector3.zero;
-                            myA = Vector3.zero;
-                            T = 1;
-                            K = false;
+                            FirePos = Vector3.zero;
+                            FireRot = Vector3.zero;
+                            GoTime = 1;
+                            Carry_Key = false;
                             float myAngles = (MissileNum * 0.1f + MissileAngle) * 0.01f;
-                            int my = Mathf.FloorToInt((i + 1) * 0.5f);
+                            int myPair = Mathf.FloorToInt((i + 1) * 0.5f);
                             if (i % 2 == 0)
                             {
-                                Pos = new Vector3(myAngles * my, 0f, -0.5f);
+                                Pos = new Vector3(myAngles * myPair, 0f, -0.5f);
                             }
                             else
                             {
-                                Pos = new Vector3(-myAngles * my, 0f, -0.5f);
+                                Pos = new Vector3(-myAngles * myPair, 0f, -0.5f);
                             }
                             Rot = Vector3.zero;
                             DowSpeed = 5f;
                         }
                         else if (MissileID == 11)
                         {
-                            F_V = Vector3.zero;
-                            myA = Vector3.zero;
-                            T = 1;
-                            K = false;
+                            FirePos = Vector3.zero;
+                            FireRot = Vector3.zero;
+                            GoTime = 1;
+                            Carry_Key = false;
                             Pos = new Vector3(Random.Range(-BulletWhit, BulletWhit), 0, -0.3f);
 
                             float myAngles = MissileAngle * 10f / MissileNum;
-                            int my = Mathf.FloorToInt(i * 0.5f + 0.5f);
+                            int myPair = Mathf.FloorToInt(i * 0.5f + 0.5f);
                             if (i % 2 == 0)
                             {
-                                Rot = new Vector3(0, myAngles * my, 0);
+                                Rot = new Vector3(0, myAngles * myPair, 0);
                             }
                             else
                             {
-                                Rot = new Vector3(0, -myAngles * my, 0);
+                                Rot = new Vector3(0, -myAngles * myPair, 0);
                             }
                             DowSpeed = 1f;
                         }
                         else if (MissileID == 100)//炎神
                         {
-                            F_V = Vector3.zero;
-                            myA = Vector3.zero;
-                            T = 0.5f;
-                            K = false;
+                            FirePos = Vector3.zero;
+                            FireRot = Vector3.zero;
+                            GoTime = 0.5f;
+                            Carry_Key = false;
                             Pos = Vector3.zero;
                             Rot = new Vector3(Random.Range(-MissileAngle, MissileAngle) * 10, Random.Range(-MissileAngle, MissileAngle) * 10, Random.Range(-MissileAngle, MissileAngle) * 10);
                             DowSpeed = 3;
@@ -593,36 +591,36 @@ public class PlayerPlanMain : MonoBehaviour
                             if (i != 0)
                             {
                                 float myAngles = BulletWhit * 1.6f / (MissileNum * 1f - 1f);
-                                int my = Mathf.FloorToInt((i + 1) * 0.5f);
+                                int myPair = Mathf.FloorToInt((i + 1) * 0.5f);
                                 if (i % 2 == 0)
                                 {
-                                    F_V = new Vector3(myAngles * my, 0, 0);
+                                    FirePos = new Vector3(myAngles * myPair, 0, 0);
                                 }
                                 else
                                 {
-                                    F_V = new Vector3(-myAngles * my, 0, 0);
+                                    FirePos = new Vector3(-myAngles * myPair, 0, 0);
                                 }
                             }
                             else
                             {
-                                F_V = Vector3.zero;
+                                FirePos = Vector3.zero;
                             }
 
-                            myA = Vector3.zero;
+                            FireRot = Vector3.zero;
 
-                            T = Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
-                            K = true;
+                            GoTime = Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
+                            Carry_Key = true;
                             Pos = new Vector3(0, 0, Random.Range(-BulletWhit, 0));
                             Rot = Vector3.zero;
                             DowSpeed = 0.5f;
                         }
                         else if (MissileID == 101)
                         {
-                            F_V = Vector3.zero;
-                            myA = new Vector3(0, Random.Range(-MissileAngle, MissileAngle) * 10, 0);
+                            FirePos = Vector3.zero;
+                            FireRot = new Vector3(0, Random.Range(-MissileAngle, MissileAngle) * 10, 0);
                             Missile_Life_Time *= 2;
-                            T = Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
-                            K = false;
+                            GoTime = Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
+                            Carry_Key = false;
                             Pos = new Vector3(Random.Range(-BulletWhit, BulletWhit), 0, Random.Range(-BulletWhit, BulletWhit));
                             Rot = Vector3.zero;
                             DowSpeed = 1f;
@@ -632,12 +630,12 @@ public class PlayerPlanMain : MonoBehaviour
                         else
                         {
 
-                            F_V = Vector3.zero;
+                            FirePos = Vector3.zero;
 
-                            myA = Vector3.zero;
+                            FireRot = Vector3.zero;
                             Missile_Life_Time = Missile_Life_Time - Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
-                            T = Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
-                            K = true;
+                            GoTime = Random.Range(0, myFireData.MissileV3Level.z) * 0.2f;
+                            Carry_Key = true;
                             Pos = Vector3.zero;
                             Rot = Vector3.zero;
                             DowSpeed = 3f;
@@ -651,12 +649,12 @@ public class PlayerPlanMain : MonoBehaviour
                         }
                         else
                         {
-                            myG = (GameObject)Instantiate(MissilePerfab, transform.position + F_V + MissilePosOffset, Quaternion.Euler(myA));//产生的是静态导弹，后面才产生偏移
+                            myG = (GameObject)Instantiate(MissilePerfab, transform.position + FirePos + MissilePosOffset, Quaternion.Euler(FireRot));//产生的是静态导弹，后面才产生偏移
                         }
                         Missile myOBJ = myG.GetComponent<Missile>();
                         myOBJ.Miss_Life = Missile_Life_Time;
-                        myOBJ.Miss_Go_Time = T;
-                        myOBJ.Carry_Key = K;
+                        myOBJ.Miss_Go_Time = GoTime;
+                        myOBJ.Carry_Key = Carry_Key;
 
                         myOBJ.Miss_Go_Pos = Pos;
                         myOBJ.Miss_Go_Rot = Rot;
@@ -688,7 +686,7 @@ public class PlayerPlanMain : MonoBehaviour
                             if (myOBJ.BooDown != null)
                             {
                                 myOBJ.BooDown.Down_Key = true;
-                                myOBJ.BooDown.GoTime = T;
+                                myOBJ.BooDown.GoTime = GoTime;
                             }
 
                         }
