@@ -557,9 +557,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
         if (SignID >= 1000) {
             texture = (Texture2D)Resources.Load("Color_Sign/Sign" + SignID);
             if (SignID < 2000) {//判断是否为黑/白色组合式贴图
-                Color RGB_Color = K_Color;
-                Color W_RGB_Color = W_Color;
-                texture = CyreVik_Tools.BlackWhitePicSetColor(texture, RGB_Color, W_RGB_Color);
+                texture = CyreVik_Tools.BlackWhitePicSetColor(texture, K_Color, W_Color);
                 Debug.Log("设置新颜色");
             }
         }

@@ -165,10 +165,10 @@ public class UI_PlayScreen : MonoBehaviour
             {
                 if (MyPlane.PlanBlood != MyPlane.PlanBloodMax)
                 {
-                    float myTmpBlood = 1 - (MyPlane.PlanBlood - Mathf.Floor(MyPlane.PlanBlood));
-                    float myIni = myTmpBlood / myData.AddBlood;
-                    string myJ = CyreVik_Tools.ShowTime(myIni);
-                    Txt_AddBlood.text = myJ + "(<color=#00FF00FF> +" + 1 + " </color>)";
+                    float myNextBlood = 1 - (MyPlane.PlanBlood - Mathf.Floor(MyPlane.PlanBlood));
+                    float myNextTime = myNextBlood / myData.AddBlood;
+                    string myTimeTxt = CyreVik_Tools.ShowTime(myNextTime);
+                    Txt_AddBlood.text = myTimeTxt + "(<color=#00FF00FF> +" + 1 + " </color>)";
                 }
                 else
                 {

@@ -26,7 +26,7 @@ public class UI_SelectRen : MonoBehaviour
 	void Start ()
     {
         LanguageID = SystemSaveMain.mySave.LanguageID;
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < SystemSaveMain.mySave.myRen.Length; i++)
         {
             if (SystemSaveMain.mySave.myRen[i].Level == 0)
             {
@@ -53,7 +53,7 @@ public class UI_SelectRen : MonoBehaviour
     void SetNowData(int MainID)
     {
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
-        CyreVik_Tools.NumberAdd(myMoney, SystemSaveMain.mySave.myMoney * 1f);
+        CyreVik_Tools.NumberAdd(myMoney, SystemSaveMain.mySave.myMoney);
         ShowPIC.sprite = Bick_Pic[SystemSaveMain.mySave.UseRenID];
         var TmpData = CyreVik_Tools.myPlaneFireData();
 
@@ -200,7 +200,7 @@ public class UI_SelectRen : MonoBehaviour
 
     void SetButton(int ID)
     {
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < SystemSaveMain.mySave.myRen.Length; i++)
         {
             Button_OBJ[i].gameObject.transform.localScale = Vector3.one * Button_Min;
             Button_OBJ[i].interactable = SystemSaveMain.mySave.myRen[i].Use_key;

@@ -121,7 +121,6 @@ public class UI_SetMenu : MonoBehaviour
             SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID] = myPlane;
         }
         #endregion
-        System.DateTime d = System.DateTime.UtcNow;
         SystemSaveMain.SaveGameDate();
         SceneManager.LoadScene("PlayScreen");
     }
@@ -269,7 +268,7 @@ public class UI_SetMenu : MonoBehaviour
     
     public void But_Offset()
     {
-        SystemSaveMain.mySave.Pot_Offset = OffsetLime.value * 1f;
+        SystemSaveMain.mySave.Pot_Offset = OffsetLime.value;
     }
 
     void Start()

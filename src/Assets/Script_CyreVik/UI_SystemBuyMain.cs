@@ -66,7 +66,7 @@ public class UI_SystemBuyMain : MonoBehaviour
     public void ShowMainMenoy()
     {
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
-        CyreVik_Tools.NumberAdd(myMoney, SystemSaveMain.mySave.myMoney * 1f);
+        CyreVik_Tools.NumberAdd(myMoney, SystemSaveMain.mySave.myMoney);
     }
 
     int GetPlanNum()

@@ -23,7 +23,7 @@ public class Flash : MonoBehaviour {
 
         AlphaMin = 0;
 
-        SkinnedMeshRenderer[] OBJMeshReneders = base.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
+        SkinnedMeshRenderer[] OBJMeshReneders = gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
 
         foreach (var OBJMeshReneder in OBJMeshReneders)
         {
@@ -36,7 +36,7 @@ public class Flash : MonoBehaviour {
             OBJSkinRender.Add(OBJMeshReneder); //装入列表
         }
 
-        MeshRenderer[] OBJMeshs = base.gameObject.GetComponentsInChildren<MeshRenderer>();
+        MeshRenderer[] OBJMeshs = gameObject.GetComponentsInChildren<MeshRenderer>();
 
         foreach (var OBJMesh in OBJMeshs)
         {

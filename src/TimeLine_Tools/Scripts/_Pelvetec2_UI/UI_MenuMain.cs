@@ -214,7 +214,7 @@ public class UI_MenuMain : MonoBehaviour
             SystemSaveMain.mySave.myMoney += SystemSaveMain.mySave.myAddMoney;
             SystemSaveMain.mySave.myAddMoney = 0;
         }
-        CyreVik_Tools.NumberAdd(Money_Show, (float)SystemSaveMain.mySave.myMoney);
+        CyreVik_Tools.NumberAdd(Money_Show, SystemSaveMain.mySave.myMoney);
     }
 
     void CreatePlane(Vector3 myPos)

@@ -111,38 +111,38 @@ public class GameMainData : MonoBehaviour
 
     }
 
-    public void GoldCoinListAdd(SU_GoldCoin aEnemy) {
-        GoldCoinGroup.Add(aEnemy);
+    public void GoldCoinListAdd(SU_GoldCoin aCoin) {
+        GoldCoinGroup.Add(aCoin);
     }
-    public void GoldCoinListRemove(SU_GoldCoin aEnemy)
+    public void GoldCoinListRemove(SU_GoldCoin aCoin)
     {
-        GoldCoinGroup.Remove(aEnemy);
+        GoldCoinGroup.Remove(aCoin);
     }
 
     
-    public void BossListAdd(Enemy_BossSysetm aEnemy){
-        BossGroup.Add(aEnemy);
+    public void BossListAdd(Enemy_BossSysetm aBoss){
+        BossGroup.Add(aBoss);
     }
-    public void BossListRemove(Enemy_BossSysetm aEnemy){
-        BossGroup.Remove(aEnemy);
-    }
-
-
-    public void BulletListAdd(Bullet aEnemy) {
-        BulletGroup.Add(aEnemy);
-    }
-    public void BulletListRemove(Bullet aEnemy)
-    {
-        BulletGroup.Remove(aEnemy);
+    public void BossListRemove(Enemy_BossSysetm aBoss){
+        BossGroup.Remove(aBoss);
     }
 
-    public void MissileListAdd(Missile aEnemy)
-    {
-        MissileGroup.Add(aEnemy);
+
+    public void BulletListAdd(Bullet aBullet) {
+        BulletGroup.Add(aBullet);
     }
-    public void MissileListRemove(Missile aEnemy)
+    public void BulletListRemove(Bullet aBullet)
     {
-        MissileGroup.Remove(aEnemy);
+        BulletGroup.Remove(aBullet);
+    }
+
+    public void MissileListAdd(Missile aMissile)
+    {
+        MissileGroup.Add(aMissile);
+    }
+    public void MissileListRemove(Missile aMissile)
+    {
+        MissileGroup.Remove(aMissile);
     }
     public void EnemyListAdd(Enemy_Register aEnemy)
     {
@@ -157,13 +157,13 @@ public class GameMainData : MonoBehaviour
     /// 游戏中敌机革动创建的注册函数
     /// </summary>
     /// <param name="aEnemy"></param>
-    public void EnemyBulletListAdd(Bullet aEnemy)
+    public void EnemyBulletListAdd(Bullet aBullet)
     {
-        EnemyBulletGroup.Add(aEnemy);
+        EnemyBulletGroup.Add(aBullet);
     }
-    public void EnemyBulletListRemove(Bullet aEnemy)
+    public void EnemyBulletListRemove(Bullet aBullet)
     {
-        EnemyBulletGroup.Remove(aEnemy);
+        EnemyBulletGroup.Remove(aBullet);
     }
 
         #region 向量极值
@@ -315,25 +315,25 @@ public class GameMainData : MonoBehaviour
     }
     void DelAll()
     {
-        foreach (var T_Enemy in BulletGroup)
+        foreach (var T_Bullet in BulletGroup)
         {
-            if (T_Enemy != null) { Destroy(T_Enemy.gameObject.transform.root.gameObject); }
+            if (T_Bullet != null) { Destroy(T_Bullet.gameObject.transform.root.gameObject); }
         }
-        foreach (var T_Enemy in GoldCoinGroup)
+        foreach (var T_Coin in GoldCoinGroup)
         {
-            if (T_Enemy != null) { Destroy(T_Enemy.gameObject.transform.root.gameObject); }
+            if (T_Coin != null) { Destroy(T_Coin.gameObject.transform.root.gameObject); }
         }
         foreach (var T_Enemy in EnemyGroup)
         {
             if (T_Enemy != null) { Destroy(T_Enemy.gameObject.transform.root.gameObject); }
         }
-        foreach (var T_Enemy in BossGroup)
+        foreach (var T_Boss in BossGroup)
         {
-            if (T_Enemy != null) { Destroy(T_Enemy.gameObject.transform.root.gameObject); }
+            if (T_Boss != null) { Destroy(T_Boss.gameObject.transform.root.gameObject); }
         }
-        foreach (var T_Enemy in MissileGroup)
+        foreach (var T_Missile in MissileGroup)
         {
-            if (T_Enemy != null) { Destroy(T_Enemy.gameObject.transform.root.gameObject); }
+            if (T_Missile != null) { Destroy(T_Missile.gameObject.transform.root.gameObject); }
         }
     }
 
@@ -364,11 +364,11 @@ public class GameMainData : MonoBehaviour
 
         if (SystemSaveMain.mySave.StartFlage == 0) { return; }
 
-        int T_N0 = SystemSaveMain.mySave.UseRenID; //读取升级人的编号已确定恢复那些参数
-        if (SystemSaveMain.mySave.myRen[T_N0].KillNum >= SystemSaveMain.mySave.myRen[T_N0].NextKill)
+        int RenID = SystemSaveMain.mySave.UseRenID; //读取升级人的编号已确定恢复那些参数
+        if (SystemSaveMain.mySave.myRen[RenID].KillNum >= SystemSaveMain.mySave.myRen[RenID].NextKill)
         {
-            SystemSaveMain.mySave.myRen[T_N0].KillNum -= SystemSaveMain.mySave.myRen[T_N0].NextKill;
-            SystemSaveMain.mySave.myRen[T_N0].Level += 1;
+            SystemSaveMain.mySave.myRen[RenID].KillNum -= SystemSaveMain.mySave.myRen[RenID].NextKill;
+            SystemSaveMain.mySave.myRen[RenID].Level += 1;
             if (AllPlan[0] != null)
             {
                 AllPlan[0].FireGet();
@@ -399,7 +399,7 @@ public class GameMainData : MonoBehaviour
 
     void NextLevelSet()
     {
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < SystemSaveMain.mySave.myRen.Length; i++)
         {
             SystemSaveMain.mySave.myRen[i].NextKill = Mathf.FloorToInt(SystemGameData.myRenData.RenData[i].NextLevel_BV * (1 + Mathf.Pow(SystemSaveMain.mySave.myRen[i].Level, SystemGameData.myRenData.RenData[i].NextLevelOffset)));
         }

@@ -119,17 +119,17 @@ public class SU_Level : MonoBehaviour {
 
     int weishu(int fl)
     {
-        int a = 0;
+        int digits = 0;
         for (int x = 0; x < 20; x++)
         {
             if (fl / 10 != 0)
             {
-                a += 1;
+                digits += 1;
                 fl /= 10;
             }
         }
-        a += 1;
-        return a;
+        digits += 1;
+        return digits;
     }
 
     void Go()
