@@ -52,7 +52,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
     private Vector3 OutB_Color;
     private Vector3 OutK_Color;
     private Vector3 OutW_Color;
-    private bool SHB_Key;
+    private bool HSB_Key;
     public int DressID;//储存ID
     public int DressID_H;//储存ID
     public int DressID_L;//储存ID
@@ -202,14 +202,12 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
             SkinnedMeshRenderer[] SkinnedMeshRenderers = PlaneOBJ.GetComponentsInChildren<SkinnedMeshRenderer>();
             for (int i = 0; i < SkinnedMeshRenderers.Length; i++)
             {
-                Material t = SkinnedMeshRenderers[i].materials[0];
-                OBJRender.Add(t);
+                OBJRender.Add(SkinnedMeshRenderers[i].materials[0]);
             }
             MeshRenderer[] MeshRenderers = PlaneOBJ.GetComponentsInChildren<MeshRenderer>();
             for (int i = 0; i < MeshRenderers.Length; i++)
             {
-                Material t = MeshRenderers[i].materials[0];
-                OBJRender.Add(t);
+                OBJRender.Add(MeshRenderers[i].materials[0]);
             }
         }
         if (DressID_H >0)
@@ -602,7 +600,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
     }
     public void Click_ButRr()
     {
-        SHB_Key = false;
+        HSB_Key = false;
         if (But_Flag != 0)
         {
             But_Flag = 0;
@@ -615,14 +613,14 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
         Slider_H.value = R_HSB.x;
         Slider_S.value = R_HSB.y;
         Slider_B.value = R_HSB.z;
-        SHB_Key = true;
+        HSB_Key = true;
         Set_HSB();
         SetColorButText(1);
     }
     public void Click_ButG()
     {
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
-        SHB_Key = false;
+        HSB_Key = false;
         if (But_Flag != 1)
         {
             But_Flag = 1;
@@ -635,13 +633,13 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
         Slider_H.value = G_HSB.x;
         Slider_S.value = G_HSB.y;
         Slider_B.value = G_HSB.z;
-        SHB_Key = true;
+        HSB_Key = true;
         Set_HSB();
         SetColorButText(2); 
     }
     public void Click_ButB() {
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
-        SHB_Key = false;
+        HSB_Key = false;
         if (But_Flag != 2)
         {
             But_Flag = 2;
@@ -654,36 +652,36 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
         Slider_H.value = B_HSB.x;
         Slider_S.value = B_HSB.y;
         Slider_B.value = B_HSB.z;
-        SHB_Key = true;
+        HSB_Key = true;
         Set_HSB();
         SetColorButText(3);
     }
     public void Click_ButK()
     {
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
-        SHB_Key = false;
+        HSB_Key = false;
         But_Flag = 3;
         Slider_H.value = K_HSB.x;
         Slider_S.value = K_HSB.y;
         Slider_B.value = K_HSB.z;
-        SHB_Key = true;
+        HSB_Key = true;
         Set_HSB();
     }
     public void Click_ButW()
     {
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
-        SHB_Key = false;
+        HSB_Key = false;
         But_Flag = 4;
         Slider_H.value = W_HSB.x;
         Slider_S.value = W_HSB.y;
         Slider_B.value = W_HSB.z;
-        SHB_Key = true;
+        HSB_Key = true;
         Set_HSB();
     }
     //------------血量滑动条滑动事件------------
     public void Set_Damage()
     {
-        if (!SHB_Key) { return; }
+        if (!HSB_Key) { return; }
         foreach (Material MAT in OBJRender)
         {
             MAT.SetFloat("_BloodID", Slider_Blood.value);
@@ -694,7 +692,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
     {
         if(OneLoad <= 3) { ++OneLoad; }
         else { Save_But.gameObject.SetActive(true); }
-        if (!SHB_Key) { return; }
+        if (!HSB_Key) { return; }
         Vector3 OutLine_HSB = new Vector3(Slider_H.value, Slider_S.value, Slider_B.value);
         if (OutLine_HSB.x <= 1.0f / 6f){ OutH_Color = new Vector3(1, OutLine_HSB.x*6f, 0); }
         else if (OutLine_HSB.x <= 2.0f / 6f){OutH_Color = new Vector3(1 - (OutLine_HSB.x-(1.0f / 6f)) * 6f, 1, 0);}

@@ -13,10 +13,10 @@ public class UI_BuyPlanCard : MonoBehaviour {
 		Pic_Plane.sprite = (Sprite)Resources.Load("UI_Plane/Plane_" + PlaneID, typeof(Sprite));
 		UI_SystemBuyMain.Ins_Buy.Card_G.Add(this);
 		Txt_Name.text = SystemGameData.myPlaneData.PlaneData[PlaneID - 1].Name + string.Empty ;
-		int	i = SystemGameData.myPlaneData.PlaneData[PlaneID-1].Price ;
-		if(i != 0)
+		int	Price = SystemGameData.myPlaneData.PlaneData[PlaneID-1].Price ;
+		if(Price != 0)
 		{
-				Txt_Money.text = CyreVik_Tools.NumberSet(i) ;
+				Txt_Money.text = CyreVik_Tools.NumberSet(Price) ;
 		}
 		else
 		{

@@ -258,14 +258,12 @@ public class UI_MenuMain : MonoBehaviour
                 SkinnedMeshRenderer[] allRender = PlaneOBJ.GetComponentsInChildren<SkinnedMeshRenderer>();
                 foreach (var item in allRender)
                 {
-                    Material myMaterials = item.materials[0];
-                    OBJRender.Add(myMaterials);
+                    OBJRender.Add(item.materials[0]);
                 }
                 MeshRenderer[] allRender2 = PlaneOBJ.GetComponentsInChildren<MeshRenderer>();
                 foreach (var item in allRender2)
                 {
-                    Material myMaterials = item.materials[0];
-                    OBJRender.Add(myMaterials);
+                    OBJRender.Add(item.materials[0]);
                 }
             }
 

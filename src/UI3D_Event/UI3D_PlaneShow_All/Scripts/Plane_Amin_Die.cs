@@ -64,9 +64,9 @@ public class Plane_Amin_Die : MonoBehaviour
                 {
                     newBone = BoneBody;
                 }
-                foreach (GameObject man in BoneList)
+                foreach (GameObject usedBone in BoneList)
                 {
-                    if (newBone == man)
+                    if (newBone == usedBone)
                     {
                         newBone = null;
                         break;

@@ -13,7 +13,6 @@ public class GameGoldShow : MonoBehaviour {
 
     public void SetText()
     {
-        int T_Language = SystemSaveMain.mySave.LanguageID;
         _PlaneFireData T_Con = CyreVik_Tools.myPlaneFireData();
 
 
