@@ -131,10 +131,10 @@ public class PlayerPlanMain : MonoBehaviour
         ShowFlash = GetComponent<Flash>();
 
         int PlaneID = SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].ModleID;
-        UnityEngine.Object PlanePerfab = Resources.Load("Plane/Plane_"+ PlaneID);
-        if (PlanePerfab != null)
+        UnityEngine.Object PlanePrefab = Resources.Load("Plane/Plane_"+ PlaneID);
+        if (PlanePrefab != null)
         {
-            PlaneOBJ = (GameObject)Instantiate(PlanePerfab, transform.position, transform.rotation);
+            PlaneOBJ = (GameObject)Instantiate(PlanePrefab, transform.position, transform.rotation);
 
             PlaneOBJ.transform.parent = this.gameObject.transform;
             if (PlaneOBJ != null)
@@ -264,10 +264,10 @@ public class PlayerPlanMain : MonoBehaviour
             CyreVik_Tools.NumberAdd(GameMainData.Instance.ScreenUI.UI_NowMeney, 0);
             GameMainData.Instance.ScreenUI.UI_Save_But.gameObject.SetActive(false);
             Ovoer_Key = true;
-            UnityEngine.Object RenJumpPerfab = Resources.Load("Plane/RenJump");
-            if (RenJumpPerfab != null)
+            UnityEngine.Object RenJumpPrefab = Resources.Load("Plane/RenJump");
+            if (RenJumpPrefab != null)
             {
-                Instantiate(RenJumpPerfab, transform.position, transform.rotation);
+                Instantiate(RenJumpPrefab, transform.position, transform.rotation);
             }
             PlaneOBJ.AddComponent<Plane_Amin_Die_Create>();
             Destroy(this.gameObject.transform.root.gameObject);
@@ -289,8 +289,8 @@ public class PlayerPlanMain : MonoBehaviour
             if (BulletNum > 0 && BulletNewTime < Time.time)
             {
                 BulletNewTime = Time.time + 1 / BulletRate;
-                UnityEngine.Object BulletPerfab = Resources.Load("Bullet/Bullet" + BulletID);
-                if (BulletPerfab != null)
+                UnityEngine.Object BulletPrefab = Resources.Load("Bullet/Bullet" + BulletID);
+                if (BulletPrefab != null)
                 {
                     Muise_Sound.FX_Sound.Play("Attack" + BulletID);
                     float myXAdd = BulletWhit / BulletNum;
@@ -304,7 +304,7 @@ public class PlayerPlanMain : MonoBehaviour
                         {
                             if (i == 0)//第一枪
                             {
-                                GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset, transform.rotation);
+                                GameObject myG = (GameObject)Instantiate(BulletPrefab, transform.position + BulletPosOffset, transform.rotation);
                                 OBJ = myG.GetComponent<Bullet>();
                             }
                             else
@@ -319,7 +319,7 @@ public class PlayerPlanMain : MonoBehaviour
                                 {
                                     mySide = -1;
                                 }
-                                GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset + new Vector3(myX * mySide, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * mySide / BulletNum, 0)));
+                                GameObject myG = (GameObject)Instantiate(BulletPrefab, transform.position + BulletPosOffset + new Vector3(myX * mySide, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * mySide / BulletNum, 0)));
                                 OBJ = myG.GetComponent<Bullet>();
                             }
                         }
@@ -342,7 +342,7 @@ public class PlayerPlanMain : MonoBehaviour
                             {
                                 mySide = -1;
                             }
-                            GameObject myG = (GameObject)Instantiate(BulletPerfab, transform.position + BulletPosOffset + new Vector3(myX * mySide, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * mySide / BulletNum, 0)));
+                            GameObject myG = (GameObject)Instantiate(BulletPrefab, transform.position + BulletPosOffset + new Vector3(myX * mySide, 0, 0), Quaternion.Euler(new Vector3(0, myAngle * mySide / BulletNum, 0)));
                             OBJ = myG.GetComponent<Bullet>();
                         }
                         OBJ.Power = BulletPower;
@@ -359,12 +359,12 @@ public class PlayerPlanMain : MonoBehaviour
                     {
                         if (GameMainData.Instance.MissileGroup.Count > 0)
                         {
-                            UnityEngine.Object BulletPerfab2 = Resources.Load("Bullet/Bullet" + 0);
+                            UnityEngine.Object BulletPrefab2 = Resources.Load("Bullet/Bullet" + 0);
                             for (int i = 0; i < GameMainData.Instance.MissileGroup.Count; i++)
                             {
                                 if (GameMainData.Instance.MissileGroup[i].Target != null)
                                 {
-                                    GameObject myG = (GameObject)Instantiate(BulletPerfab2, GameMainData.Instance.MissileGroup[i].gameObject.transform.position, GameMainData.Instance.MissileGroup[i].gameObject.transform.rotation);
+                                    GameObject myG = (GameObject)Instantiate(BulletPrefab2, GameMainData.Instance.MissileGroup[i].gameObject.transform.position, GameMainData.Instance.MissileGroup[i].gameObject.transform.rotation);
                                     Bullet OBJ = myG.GetComponent<Bullet>();
                                     OBJ.Life_1Shrapnel = 0;
                                     OBJ.Life_2Penetrate = 0;
@@ -390,8 +390,8 @@ public class PlayerPlanMain : MonoBehaviour
             if (MissileNum > 0 && MissileNewTime < Time.time)
             {
                 MissileNewTime = Time.time + 1 / MissileRate;
-                UnityEngine.Object MissilePerfab = Resources.Load("Missile/Missile" + MissileID);
-                if (MissilePerfab != null)
+                UnityEngine.Object MissilePrefab = Resources.Load("Missile/Missile" + MissileID);
+                if (MissilePrefab != null)
                 {
                     for (int i = 0; i < MissileNum; i++)
                     {
@@ -645,11 +645,11 @@ public class PlayerPlanMain : MonoBehaviour
                         GameObject myG;
                         if (i == 0)
                         {
-                            myG = (GameObject)Instantiate(MissilePerfab, transform.position + MissilePosOffset, Quaternion.identity);//产生的是静态导弹，后面才产生偏移
+                            myG = (GameObject)Instantiate(MissilePrefab, transform.position + MissilePosOffset, Quaternion.identity);//产生的是静态导弹，后面才产生偏移
                         }
                         else
                         {
-                            myG = (GameObject)Instantiate(MissilePerfab, transform.position + FirePos + MissilePosOffset, Quaternion.Euler(FireRot));//产生的是静态导弹，后面才产生偏移
+                            myG = (GameObject)Instantiate(MissilePrefab, transform.position + FirePos + MissilePosOffset, Quaternion.Euler(FireRot));//产生的是静态导弹，后面才产生偏移
                         }
                         Missile myOBJ = myG.GetComponent<Missile>();
                         myOBJ.Miss_Life = Missile_Life_Time;

@@ -40,17 +40,17 @@ public class Plane_Amin_Show : MonoBehaviour
 
                     int id = CyreVik_Tools.myPlaneFireData().Missile_ID;
 
-                    Object missilePerfab = Resources.Load("Missile/Missile" + id);
-                    Object dotPerfab = Resources.Load("MissileShowDot/Missile" + id);
-                    if (missilePerfab != null && dotPerfab != null)
+                    Object missilePrefab = Resources.Load("Missile/Missile" + id);
+                    Object dotPrefab = Resources.Load("MissileShowDot/Missile" + id);
+                    if (missilePrefab != null && dotPrefab != null)
                     {
-                        GameObject GOobj = (GameObject)Instantiate(dotPerfab, MissileDot.transform.position, MissileDot.transform.rotation);
+                        GameObject GOobj = (GameObject)Instantiate(dotPrefab, MissileDot.transform.position, MissileDot.transform.rotation);
                         Dot_G myDot = GOobj.GetComponent<Dot_G>();
                         for (int i = 0; i < myDot.Dot.LongLength; i++)
                         {
                             if (myDot.Dot[i] != null)
                             {
-                                GameObject item = (GameObject)Instantiate(missilePerfab, myDot.Dot[i].position, myDot.Dot[i].rotation);
+                                GameObject item = (GameObject)Instantiate(missilePrefab, myDot.Dot[i].position, myDot.Dot[i].rotation);
                                 item.transform.parent = MissileDot.transform;
 
                                 Missile _Missile = item.GetComponent<Missile>();
