@@ -61,7 +61,7 @@ public class Muise_Sound : MonoBehaviour
 
         if (list_Sound.Count > 0)
         {
-            for (int i = 0; i < list_Sound.Count; i++)
+            for (int i = list_Sound.Count - 1; i >= 0; i--)
             {
                 AudioSource oneSound = list_Sound[i];
                 if (!oneSound.isPlaying)

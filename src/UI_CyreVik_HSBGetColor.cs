@@ -574,6 +574,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
     public void IDSet()
     {
         PlaneID = (int)Slider_ID.value;
+        But_Flag = -1;
         CreatePlaneMode();
     }
 
@@ -770,7 +771,7 @@ public class UI_CyreVik_HSBGetColor : MonoBehaviour
         SaveColor();
         Muise_Sound.FX_Sound.Play(SoundSource.Click);
         for (int C=0; C< SystemSaveMain.mySave.myPlane.LongLength; C++) {
-            if (SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].Use_Key == false) { break; }
+            if (SystemSaveMain.mySave.myPlane[C].Use_Key == false) { continue; }
             SystemSaveMain.mySave.myPlane[C].DressID = DressID;
             SystemSaveMain.mySave.myPlane[C].R_Color.R = R_Color.r;
             SystemSaveMain.mySave.myPlane[C].R_Color.G = R_Color.g;

@@ -32,6 +32,7 @@ namespace UnityEngine
     {
         public static string persistentDataPath { get; internal set; } = ".";
         public static void Quit() => Host.QuitRequested = true;
+        public static bool isMobilePlatform => true;
     }
 
     public static class Screen

@@ -132,6 +132,7 @@ namespace UnityEngine
         }
 
         internal static void Schedule(MonoBehaviour b, string m, float t, float rate) => invokes.Add((b, m, Time.time + t, rate));
+        internal static void Cancel(MonoBehaviour b, string m) => invokes.RemoveAll(v => v.b == b && v.m == m);
 
         internal static MethodInfo Method(Type t, string name, int args)
         {

@@ -180,6 +180,7 @@ namespace UnityEngine
         internal bool awoken, started;
         public void Invoke(string methodName, float time) => Host.Schedule(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.Schedule(this, methodName, time, repeatRate);
+        public void CancelInvoke(string methodName) => Host.Cancel(this, methodName);
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -6,7 +6,7 @@ public class TouchPlay : MonoBehaviour
 		public float TouchRound = 100;
 		void  Start () 
 		{
-				this.App_Key = true;
+				this.App_Key = Application.isMobilePlatform;
 		}
 		void Update ()
 		{

@@ -71,7 +71,7 @@ public class CyreVik_Tools : MonoBehaviour
             {
                 text += hour + ":";
             }
-            if (minute > 0)
+            if (minute > 0 || hour > 0)
             {
                 if (minute < 10)
                 {
@@ -490,8 +490,8 @@ public class CyreVik_Tools : MonoBehaviour
         {
             fireData.Txt_Power = NumberSet(allPower);
         }
-        fireData.Txt_Power_B = NumberSet(bulletPower);
-        fireData.Txt_Power_M = NumberSet(missilePower);
+        fireData.Txt_Power_B += NumberSet(bulletPower);
+        fireData.Txt_Power_M += NumberSet(missilePower);
         fireData.Txt_Possess = NumberSet(planeData.Money);
         fireData.MoneyAdd = SystemGameData.myRenData.RenData[4].Skill * (SystemSaveMain.mySave.myRen[4].Level + fireData.RenAddSkill[4]);
         if (fireData.MoneyAdd != 0f)

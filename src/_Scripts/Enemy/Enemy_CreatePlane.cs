@@ -22,7 +22,7 @@ public class Enemy_CreatePlane : MonoBehaviour {
 
 	void Update(){
 		NowAngle = this.gameObject.transform.rotation.eulerAngles.y;
-		GoAngle = OldAngle - NowAngle;
+		GoAngle = Mathf.DeltaAngle(NowAngle, OldAngle);
 		Use_Angle = Mathf.Lerp (Use_Angle, GoAngle, 0.5f * Time.deltaTime);
 		PlaneOBJ.transform.localRotation = Quaternion.Euler (new Vector3 (0, 0, Use_Angle * 50));
 	}

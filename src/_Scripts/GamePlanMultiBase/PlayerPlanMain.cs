@@ -258,7 +258,7 @@ public class PlayerPlanMain : MonoBehaviour
             }
 
         }
-        if (PlanBlood < 0 && Ovoer_Key == false)
+        if (PlanBlood <= 0 && Ovoer_Key == false)
         {
             CyreVik_Tools.Create_GoldStars(GameMainData.Instance.Now_Money, this.gameObject.transform.position, 1000 * 100);
             CyreVik_Tools.NumberAdd(GameMainData.Instance.ScreenUI.UI_NowMeney, 0);

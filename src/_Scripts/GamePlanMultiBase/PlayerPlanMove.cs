@@ -19,16 +19,16 @@ public class PlayerPlanMove : MonoBehaviour {
             {
                 myPosLock.z = GameMainData.Instance.EnemyAttackMaxPos.z + OffsetPos.z;
             }
-            if (gameObject.transform.position != myPos && PlanMain != null)
+            if (gameObject.transform.position != myPosLock && PlanMain != null)
             {
                 gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, myPosLock, PlanMain.PlanSpeed * Time.deltaTime);
 
                 PlanMain.Plane_Amin.SetFloat("XMove", (myPos.x - transform.position.x) * 2);
                 PlanMain.Plane_Amin.SetFloat("YMove", (myPos.z - transform.position.z) * 2);
 
-                if (Vector3.Distance(gameObject.transform.position, myPos) < 0.001f)
+                if (Vector3.Distance(gameObject.transform.position, myPosLock) < 0.001f)
                 {
-                    gameObject.transform.position = myPos;
+                    gameObject.transform.position = myPosLock;
                     GameMainData.Instance.PlayerPlanMove_Key = false;
                 }
             }

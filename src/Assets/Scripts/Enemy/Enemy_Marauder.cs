@@ -125,7 +125,7 @@ public class Enemy_Marauder : MonoBehaviour
 						}
 						if(GoldCoinMemony.Coin==1)
 						{
-							int RandID=Mathf.FloorToInt(Random.value*GameMainData.Instance.GoldCoinGroup.Count);
+							int RandID=Random.Range(0,GameMainData.Instance.GoldCoinGroup.Count);
 							GoldCoinMemony=GameMainData.Instance.GoldCoinGroup[RandID];
 						}
 						break;
@@ -273,7 +273,7 @@ public class Enemy_Marauder : MonoBehaviour
 
 				if(FalshShow!=null)
 				{
-				FalshShow.BloodRatio=myBlood/myBloodMax;
+				FalshShow.BloodRatio=myBlood/myBloodMax*10;
 					FalshShow.FlashGo();
 				}
 

@@ -506,6 +506,8 @@ public class UI_MenuMain : MonoBehaviour
             But_LR_Key = false;
             Invoke("Move_End", PlaneMoveTime + 0.5f);
             SetAddBloodButton();
+            NoSalePlane.SetActive(SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].Money > 0 && SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].Use_Key);
+            setAD();
         }
     }
     public void But_R()
@@ -526,6 +528,8 @@ public class UI_MenuMain : MonoBehaviour
             But_LR_Key = false;
             Invoke("Move_End", PlaneMoveTime + 0.5f);
             SetAddBloodButton();
+            NoSalePlane.SetActive(SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].Money > 0 && SystemSaveMain.mySave.myPlane[SystemSaveMain.mySave.UseSeatID].Use_Key);
+            setAD();
         }
     }
     void Move_End()

@@ -65,7 +65,8 @@ public class UI_Mouse_RotLook : MonoBehaviour
                     float YRot = Input.mousePosition.y - DowPos.y;
                     if (!Back_Zero)
                     {
-                        float NowRot = RotXObj.transform.rotation.eulerAngles.x;
+                        float NowRot = RotXObj.transform.localRotation.eulerAngles.x;
+                        if (NowRot > 180) { NowRot -= 360; }
                         if ((NowRot < Down && YRot > 0) || (NowRot > Up && YRot < 0))
                         {
                             YRot = 0;

@@ -107,6 +107,7 @@ public class Plane_Amin_Show : MonoBehaviour
                 {
                     if (Fly_Key)
                     {
+                        CancelInvoke("MoveMissile");
                         MiniItween.DeleteType(MissileDot, MiniItween.Type.Move);
                         MiniItween.MoveTo(MissileDot, MissileDot.transform.position * 10, 1, MiniItween.EasingType.EaseInOutCirc, true);
                     }

@@ -55,6 +55,7 @@ public class FX_Sound : MonoBehaviour {
                 {
                     AudioSource Me_AS = gameObject.AddComponent<AudioSource>();
                     Me_AS.clip = SoundFX[T_AudioID];
+                    Me_AS.loop = Loop_Key;
                     Me_AS.Play();
                 }
                 else
